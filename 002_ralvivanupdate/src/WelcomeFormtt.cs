@@ -1,0 +1,676 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using ralvivanupdate.Properties;
+
+namespace ralvivanupdate
+{
+	public class WelcomeFormtt : Form
+	{
+		public delegate void BtnEventHandle(Object sender, EventArgs e);
+
+		public const int WM_SYSCOMMAND = 274;
+
+		public const int SC_MOVE = 61456;
+
+		public const int HTCAPTION = 2;
+
+		private DorderixProgressBar dorderixProgressBar1;
+
+		private RichTextBox richTextBox1;
+
+		private System.Windows.Forms.Timer timer1;
+
+		private Panel panel1;
+
+		private Label label1;
+
+		private Label label2;
+
+		private DorderixButton cancelbutton;
+
+		private DorderixButton dorderixButtonStart;
+
+		private Label labelico;
+
+		private DorderixButton buttonClose;
+
+		private DorderixButton buttonmini;
+
+		private Panel panel2;
+
+		private Label labelversion;
+
+		private Label labeltips3;
+
+		private Label labeltips2;
+
+		private Label labeltips1;
+
+		private Label labelcurrent;
+
+		private Label label3;
+
+		[DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
+		public static extern bool ReleaseCapture();
+
+		[DllImport("user32.dll", EntryPoint = "SendMessage")]
+		public static extern bool SendMessage(IntPtr hwnd, int wMsg, int wParam, int lParam);
+
+		public int nums = 0;
+
+		private bool updatestatus = false;
+
+		private bool finishstatus = false;
+
+		private IContainer components = null;
+
+		public WelcomeFormtt()
+		{
+			this.InitializeComponent();
+			this.dorderixProgressBar1.BackColor = Color.FromArgb(26, 151, 151, 151);
+			this.Setprocess(0);
+			base.TopMost = true;
+			this.nums = 0;
+			this.timer1.Enabled = true;
+			this.ApplyResource();
+			this.dorderixButtonStart.Visible = false;
+			this.buttonClose.Enabled = false;
+			Thread thread = new Thread(new ThreadStart(this.updatethread));
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		public void ApplyResource()
+		{
+			this.richTextBox1.Text = LanguageResx.GetLanResx("UpdateingAf");
+			this.labelcurrent.Text = LanguageResx.GetLanResx("currentAf") + " ";
+			this.dorderixButtonStart.ForText = LanguageResx.GetLanResx("openexeAf");
+			base.Text = LanguageResx.GetLanResx("updatetipstitleAf");
+			base.Refresh();
+		}
+
+		public void updatethread()
+		{
+			try
+			{
+				string path = Application.StartupPath + "\\update";
+				DirectoryInfo directoryInfo = new DirectoryInfo(path);
+				FileInfo[] files = directoryInfo.GetFiles();
+				string text = "";
+				for (int i = 0; i < files.Length; i++)
+				{
+					bool flag = files[i].Name.Contains(".exe");
+					if (flag)
+					{
+						text = files[i].FullName;
+						break;
+					}
+				}
+				bool flag2 = text != "";
+				if (flag2)
+				{
+					Thread.Sleep(2000);
+					Process.Start(text, " /S").WaitForExit();
+					this.updatestatus = true;
+					string path2 = DataInfoManager.IniReadValue("Param", "path");
+					bool flag3 = !string.IsNullOrEmpty(path2);
+					if (flag3)
+					{
+						string startupPath = Application.StartupPath;
+						this.copyfile(path2, startupPath);
+					}
+					try
+					{
+						File.Delete(text);
+					}
+					catch
+					{
+					}
+					this.finishstatus = true;
+				}
+				else
+				{
+					try
+					{
+						this.timer1.Enabled = false;
+						DorderixDialogResult dorderixDialogResult = DorderixMessage.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK);
+						bool flag4 = dorderixDialogResult == DorderixDialogResult.OK;
+						if (flag4)
+						{
+							base.Close();
+						}
+						else
+						{
+							Application.Exit();
+						}
+					}
+					catch (Exception)
+					{
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		public void copyfile(string souredir, string destdir)
+		{
+			try
+			{
+				string[] files = Directory.GetFiles(souredir, "*.*");
+				bool flag = files.Length != 0;
+				if (flag)
+				{
+					string[] array = files;
+					for (int i = 0; i < array.Length; i++)
+					{
+						string text = array[i];
+						try
+						{
+							bool flag2 = Path.GetFileName(text) == "update.ini";
+							if (!flag2)
+							{
+								File.Copy(text, destdir + "\\" + Path.GetFileName(text), true);
+							}
+						}
+						catch (Exception exception)
+						{
+							RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, exception.ToString(), false, "business");
+						}
+					}
+				}
+				string[] directories = Directory.GetDirectories(souredir);
+				string[] array2 = directories;
+				for (int j = 0; j < array2.Length; j++)
+				{
+					string path = array2[j];
+					string fileName = Path.GetFileName(path);
+					Directory.CreateDirectory(destdir + "\\" + fileName);
+					this.copyfile(path, destdir + "\\" + fileName);
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		private void timer1_Tick(object sender, EventArgs e)
+		{
+			try
+			{
+				this.nums++;
+				bool flag = this.nums == 10;
+				if (flag)
+				{
+					this.Setprocess(10);
+				}
+				else
+				{
+					bool flag2 = this.nums == 20;
+					if (flag2)
+					{
+						this.Setprocess(30);
+					}
+					else
+					{
+						bool flag3 = this.nums == 30;
+						if (flag3)
+						{
+							this.Setprocess(60);
+						}
+						else
+						{
+							bool flag4 = this.nums > 40;
+							if (flag4)
+							{
+								bool flag5 = this.updatestatus;
+								if (flag5)
+								{
+									bool flag6 = this.finishstatus;
+									if (flag6)
+									{
+										this.timer1.Enabled = false;
+										this.Setprocess(100);
+										this.panel1.BackgroundImage = Resources.finish;
+										this.panel1.Size = this.Size;
+										this.labelcurrent.Visible = true;
+										this.panel2.Visible = true;
+										this.label3.Visible = true;
+										this.dorderixButtonStart.Visible = true;
+										this.buttonClose.ButtonBackColor = Color.White;
+										this.buttonClose.ButtonMouseDownBackColor = Color.White;
+										this.buttonClose.ButtonMouseOverBackColor = Color.White;
+										this.buttonClose.Enabled = true;
+										this.buttonmini.ButtonBackColor = Color.White;
+										this.buttonmini.ButtonMouseDownBackColor = Color.White;
+										this.buttonmini.ButtonMouseOverBackColor = Color.White;
+										this.richTextBox1.Visible = false;
+										this.label2.Visible = false;
+										this.init();
+										this.dorderixProgressBar1.Visible = false;
+									}
+									else
+									{
+										this.Setprocess(90);
+									}
+								}
+								else
+								{
+									this.Setprocess(80);
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		public void Setprocess(int step)
+		{
+			bool flag = step > 100;
+			if (flag)
+			{
+				step = 100;
+			}
+			this.dorderixProgressBar1.SetProgressStep(step);
+			this.richTextBox1.Text = LanguageResx.GetLanResx("UpdateingAf") + step.ToString() + "%";
+			base.Refresh();
+		}
+
+		private void panel1_MouseDown(object sender, MouseEventArgs e)
+		{
+			bool flag = e.Button == MouseButtons.Left;
+			if (flag)
+			{
+				bool flag2 = base.WindowState == FormWindowState.Maximized;
+				if (!flag2)
+				{
+					WelcomeFormtt.ReleaseCapture();
+					WelcomeFormtt.SendMessage(base.Handle, 274, 61458, 0);
+				}
+			}
+		}
+
+		private void dorderixButtonStart_Click(object sender, EventArgs e)
+		{
+			string text = Directory.GetCurrentDirectory() + "\\RalviVan.exe";
+			bool flag = File.Exists(text);
+			if (flag)
+			{
+				base.Close();
+				Process.Start(text);
+			}
+		}
+
+		private void buttonClose_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				base.Close();
+			}
+			catch
+			{
+			}
+		}
+
+		private void buttonmini_Click(object sender, EventArgs e)
+		{
+			base.WindowState = FormWindowState.Minimized;
+		}
+
+		private void WelcomeForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			try
+			{
+				Process[] processes = Process.GetProcesses();
+				Process[] array = processes;
+				for (int i = 0; i < array.Length; i++)
+				{
+					Process process = array[i];
+					bool flag = process.ProcessName.Equals("new", StringComparison.CurrentCultureIgnoreCase);
+					if (flag)
+					{
+						process.Kill();
+						break;
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		public void init()
+		{
+			string text = DataInfoManager.IniReadValueentry("updateinfo", "version");
+			string text2 = DataInfoManager.IniReadValueentry("updateinfo", "desc");
+			List<Label> list = new List<Label>();
+			list.Add(this.labeltips1);
+			list.Add(this.labeltips2);
+			list.Add(this.labeltips3);
+			bool flag = !string.IsNullOrEmpty(text);
+			if (flag)
+			{
+				this.labelcurrent.Text += text;
+			}
+			bool flag2 = !string.IsNullOrEmpty(text2);
+			if (flag2)
+			{
+				string[] array = text2.Split(new string[]
+				{
+					"-"
+				}, StringSplitOptions.None);
+				bool flag3 = array.Length == 2;
+				if (flag3)
+				{
+					string[] array2;
+					bool flag4 = LanguageResx.GetLanguage() == LanguageResx.Language.CN;
+					if (flag4)
+					{
+						array2 = array[0].Split(new string[]
+						{
+							"\\\\n"
+						}, StringSplitOptions.None);
+					}
+					else
+					{
+						array2 = array[1].Split(new string[]
+						{
+							"\\\\n"
+						}, StringSplitOptions.None);
+					}
+					int num = Math.Min(array2.Length, list.Count);
+					for (int i = 0; i < num; i++)
+					{
+						list[i].Visible = true;
+						list[i].Text = array2[i].Replace("\\\\|", " ");
+						list[i].Location = new Point((this.Width - list[i].Width) / 2, list[i].Location.Y);
+					}
+				}
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			bool flag = disposing && this.components != null;
+			if (flag)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new Container();
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(WelcomeFormtt));
+			this.richTextBox1 = new RichTextBox();
+			this.timer1 = new System.Windows.Forms.Timer(this.components);
+			this.panel1 = new Panel();
+			this.dorderixButtonStart = new DorderixButton();
+			this.labelversion = new Label();
+			this.labeltips3 = new Label();
+			this.labeltips2 = new Label();
+			this.labeltips1 = new Label();
+			this.labelcurrent = new Label();
+			this.label3 = new Label();
+			this.panel2 = new Panel();
+			this.buttonmini = new DorderixButton();
+			this.buttonClose = new DorderixButton();
+			this.labelico = new Label();
+			this.label2 = new Label();
+			this.label1 = new Label();
+			this.cancelbutton = new DorderixButton();
+			this.dorderixProgressBar1 = new DorderixProgressBar();
+			this.panel1.SuspendLayout();
+			base.SuspendLayout();
+			this.richTextBox1.BorderStyle = BorderStyle.None;
+			componentResourceManager.ApplyResources(this.richTextBox1, "richTextBox1");
+			this.richTextBox1.ForeColor = Color.FromArgb(85, 168, 223);
+			this.richTextBox1.Name = "richTextBox1";
+			this.timer1.Interval = 500;
+			this.timer1.Tick += new EventHandler(this.timer1_Tick);
+			this.panel1.BackColor = Color.White;
+			this.panel1.BackgroundImage = ralvivanupdate.Properties.Resources.InstallingBG01;
+			componentResourceManager.ApplyResources(this.panel1, "panel1");
+			this.panel1.Controls.Add(this.dorderixButtonStart);
+			this.panel1.Controls.Add(this.labelversion);
+			this.panel1.Controls.Add(this.labeltips3);
+			this.panel1.Controls.Add(this.labeltips2);
+			this.panel1.Controls.Add(this.labeltips1);
+			this.panel1.Controls.Add(this.labelcurrent);
+			this.panel1.Controls.Add(this.label3);
+			this.panel1.Controls.Add(this.panel2);
+			this.panel1.Controls.Add(this.buttonmini);
+			this.panel1.Controls.Add(this.buttonClose);
+			this.panel1.Controls.Add(this.labelico);
+			this.panel1.Controls.Add(this.label2);
+			this.panel1.Name = "panel1";
+			this.panel1.MouseDown += new MouseEventHandler(this.panel1_MouseDown);
+			this.dorderixButtonStart.BackColor = SystemColors.ButtonHighlight;
+			this.dorderixButtonStart.BorderBackColor = Color.Gray;
+			this.dorderixButtonStart.BorderBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.dorderixButtonStart.BorderMouseDownBackColor = Color.FromArgb(97, 141, 252);
+			this.dorderixButtonStart.BorderMouseDownBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.dorderixButtonStart.BorderMouseOverBackColor = Color.FromArgb(97, 141, 252);
+			this.dorderixButtonStart.BorderMouseOverBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.dorderixButtonStart.ButtonBackColor = Color.FromArgb(85, 168, 223);
+			this.dorderixButtonStart.ButtonBackColorLeft = Color.FromArgb(95, 120, 248);
+			this.dorderixButtonStart.ButtonbackImage = null;
+			this.dorderixButtonStart.ButtonImagePosition = new Point(0, 0);
+			this.dorderixButtonStart.ButtonImageSize = new Size(25, 25);
+			this.dorderixButtonStart.ButtonMouseDownBackColor = Color.FromArgb(85, 168, 223);
+			this.dorderixButtonStart.ButtonMouseDownBackColorLeft = Color.FromArgb(95, 120, 248);
+			this.dorderixButtonStart.ButtonMouseDownImage = null;
+			this.dorderixButtonStart.ButtonMouseOverBackColor = Color.FromArgb(85, 168, 223);
+			this.dorderixButtonStart.ButtonMouseOverBackColorLeft = Color.FromArgb(73, 102, 255);
+			this.dorderixButtonStart.ButtonMouseOverImage = null;
+			this.dorderixButtonStart.EnableBackColor = Color.FromArgb(192, 255, 192);
+			this.dorderixButtonStart.EnableBackColorLeft = Color.FromArgb(222, 208, 191);
+			this.dorderixButtonStart.EnableBorderColor = Color.FromArgb(192, 155, 155);
+			this.dorderixButtonStart.EnableBorderColorLeft = Color.FromArgb(53, 53, 53);
+			this.dorderixButtonStart.EnableForColor = Color.FromArgb(192, 155, 155);
+			this.dorderixButtonStart.EnableImage = null;
+			componentResourceManager.ApplyResources(this.dorderixButtonStart, "dorderixButtonStart");
+			this.dorderixButtonStart.ForBackColor = Color.White;
+			this.dorderixButtonStart.ForMouseDownBackColor = Color.White;
+			this.dorderixButtonStart.ForMouseOverBackColor = Color.White;
+			this.dorderixButtonStart.ForText = "立即体验";
+			this.dorderixButtonStart.ForTextPosition = new Point(46, 13);
+			this.dorderixButtonStart.HasBorder = false;
+			this.dorderixButtonStart.Highlight = false;
+			this.dorderixButtonStart.IsChangingColor = true;
+			this.dorderixButtonStart.IsLeft = false;
+			this.dorderixButtonStart.IsRoundRect = true;
+			this.dorderixButtonStart.Name = "dorderixButtonStart";
+			this.dorderixButtonStart.Radius = 4;
+			this.dorderixButtonStart.Click += new EventHandler(this.dorderixButtonStart_Click);
+			componentResourceManager.ApplyResources(this.labelversion, "labelversion");
+			this.labelversion.BackColor = Color.Transparent;
+			this.labelversion.ForeColor = Color.FromArgb(213, 213, 213);
+			this.labelversion.Name = "labelversion";
+			componentResourceManager.ApplyResources(this.labeltips3, "labeltips3");
+			this.labeltips3.BackColor = Color.Transparent;
+			this.labeltips3.ForeColor = Color.FromArgb(123, 129, 149);
+			this.labeltips3.Name = "labeltips3";
+			componentResourceManager.ApplyResources(this.labeltips2, "labeltips2");
+			this.labeltips2.BackColor = Color.Transparent;
+			this.labeltips2.ForeColor = Color.FromArgb(123, 129, 149);
+			this.labeltips2.Name = "labeltips2";
+			componentResourceManager.ApplyResources(this.labeltips1, "labeltips1");
+			this.labeltips1.BackColor = Color.Transparent;
+			this.labeltips1.ForeColor = Color.FromArgb(123, 129, 149);
+			this.labeltips1.Name = "labeltips1";
+			componentResourceManager.ApplyResources(this.labelcurrent, "labelcurrent");
+			this.labelcurrent.BackColor = Color.Transparent;
+			this.labelcurrent.ForeColor = Color.FromArgb(213, 213, 213);
+			this.labelcurrent.Name = "labelcurrent";
+			componentResourceManager.ApplyResources(this.label3, "label3");
+			this.label3.BackColor = Color.Transparent;
+			this.label3.ForeColor = Color.FromArgb(87, 161, 227);
+			this.label3.Name = "label3";
+			this.panel2.BackgroundImage = ralvivanupdate.Properties.Resources.finishtubiao;
+			componentResourceManager.ApplyResources(this.panel2, "panel2");
+			this.panel2.Name = "panel2";
+			this.buttonmini.BackColor = Color.Transparent;
+			componentResourceManager.ApplyResources(this.buttonmini, "buttonmini");
+			this.buttonmini.BorderBackColor = Color.Transparent;
+			this.buttonmini.BorderBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.buttonmini.BorderMouseDownBackColor = Color.Transparent;
+			this.buttonmini.BorderMouseDownBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.buttonmini.BorderMouseOverBackColor = Color.Transparent;
+			this.buttonmini.BorderMouseOverBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.buttonmini.ButtonBackColor = Color.FromArgb(32, 42, 82);
+			this.buttonmini.ButtonBackColorLeft = Color.FromArgb(171, 125, 67);
+			this.buttonmini.ButtonbackImage = ralvivanupdate.Properties.Resources.min_normal1;
+			this.buttonmini.ButtonImagePosition = new Point(0, 0);
+			this.buttonmini.ButtonImageSize = new Size(24, 24);
+			this.buttonmini.ButtonMouseDownBackColor = Color.FromArgb(32, 42, 82);
+			this.buttonmini.ButtonMouseDownBackColorLeft = Color.FromArgb(132, 91, 40);
+			this.buttonmini.ButtonMouseDownImage = ralvivanupdate.Properties.Resources.min_down1;
+			this.buttonmini.ButtonMouseOverBackColor = Color.FromArgb(32, 42, 82);
+			this.buttonmini.ButtonMouseOverBackColorLeft = Color.FromArgb(177, 125, 67);
+			this.buttonmini.ButtonMouseOverImage = ralvivanupdate.Properties.Resources.min_hot1;
+			this.buttonmini.EnableBackColor = Color.FromArgb(192, 255, 192);
+			this.buttonmini.EnableBackColorLeft = Color.FromArgb(222, 208, 191);
+			this.buttonmini.EnableBorderColor = Color.FromArgb(192, 155, 155);
+			this.buttonmini.EnableBorderColorLeft = Color.FromArgb(53, 53, 53);
+			this.buttonmini.EnableForColor = Color.FromArgb(192, 155, 155);
+			this.buttonmini.EnableImage = ralvivanupdate.Properties.Resources.min_nouse1;
+			this.buttonmini.ForBackColor = Color.White;
+			this.buttonmini.ForeColor = Color.Transparent;
+			this.buttonmini.ForMouseDownBackColor = Color.White;
+			this.buttonmini.ForMouseOverBackColor = Color.White;
+			this.buttonmini.ForText = "";
+			this.buttonmini.ForTextPosition = new Point(51, 18);
+			this.buttonmini.HasBorder = false;
+			this.buttonmini.Highlight = false;
+			this.buttonmini.IsChangingColor = false;
+			this.buttonmini.IsLeft = false;
+			this.buttonmini.IsRoundRect = false;
+			this.buttonmini.Name = "buttonmini";
+			this.buttonmini.Radius = 0;
+			this.buttonmini.Click += new EventHandler(this.buttonmini_Click);
+			this.buttonClose.BackColor = Color.Transparent;
+			componentResourceManager.ApplyResources(this.buttonClose, "buttonClose");
+			this.buttonClose.BorderBackColor = Color.Transparent;
+			this.buttonClose.BorderBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.buttonClose.BorderMouseDownBackColor = Color.Transparent;
+			this.buttonClose.BorderMouseDownBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.buttonClose.BorderMouseOverBackColor = Color.Transparent;
+			this.buttonClose.BorderMouseOverBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.buttonClose.ButtonBackColor = Color.FromArgb(32, 42, 82);
+			this.buttonClose.ButtonBackColorLeft = Color.FromArgb(171, 125, 67);
+			this.buttonClose.ButtonbackImage = ralvivanupdate.Properties.Resources.close_normal1;
+			this.buttonClose.ButtonImagePosition = new Point(0, 0);
+			this.buttonClose.ButtonImageSize = new Size(24, 24);
+			this.buttonClose.ButtonMouseDownBackColor = Color.FromArgb(32, 42, 82);
+			this.buttonClose.ButtonMouseDownBackColorLeft = Color.FromArgb(132, 91, 40);
+			this.buttonClose.ButtonMouseDownImage = ralvivanupdate.Properties.Resources.close_down1;
+			this.buttonClose.ButtonMouseOverBackColor = Color.FromArgb(32, 42, 82);
+			this.buttonClose.ButtonMouseOverBackColorLeft = Color.FromArgb(177, 125, 67);
+			this.buttonClose.ButtonMouseOverImage = ralvivanupdate.Properties.Resources.close_hot1;
+			this.buttonClose.EnableBackColor = Color.FromArgb(34, 42, 82);
+			this.buttonClose.EnableBackColorLeft = Color.FromArgb(222, 208, 191);
+			this.buttonClose.EnableBorderColor = Color.FromArgb(192, 155, 155);
+			this.buttonClose.EnableBorderColorLeft = Color.FromArgb(53, 53, 53);
+			this.buttonClose.EnableForColor = Color.FromArgb(192, 155, 155);
+			this.buttonClose.EnableImage = ralvivanupdate.Properties.Resources.close_nouse1;
+			this.buttonClose.ForBackColor = Color.White;
+			this.buttonClose.ForeColor = Color.Transparent;
+			this.buttonClose.ForMouseDownBackColor = Color.White;
+			this.buttonClose.ForMouseOverBackColor = Color.White;
+			this.buttonClose.ForText = "";
+			this.buttonClose.ForTextPosition = new Point(51, 18);
+			this.buttonClose.HasBorder = false;
+			this.buttonClose.Highlight = false;
+			this.buttonClose.IsChangingColor = false;
+			this.buttonClose.IsLeft = false;
+			this.buttonClose.IsRoundRect = false;
+			this.buttonClose.Name = "buttonClose";
+			this.buttonClose.Radius = 0;
+			this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
+			componentResourceManager.ApplyResources(this.labelico, "labelico");
+			this.labelico.BackColor = Color.Transparent;
+			this.labelico.ForeColor = Color.White;
+			this.labelico.Image = ralvivanupdate.Properties.Resources.tubiao;
+			this.labelico.Name = "labelico";
+			this.label2.BackColor = Color.Transparent;
+			componentResourceManager.ApplyResources(this.label2, "label2");
+			this.label2.ForeColor = Color.White;
+			this.label2.Image = ralvivanupdate.Properties.Resources.header;
+			this.label2.Name = "label2";
+			componentResourceManager.ApplyResources(this.label1, "label1");
+			this.label1.Name = "label1";
+			this.cancelbutton.BackColor = SystemColors.ButtonHighlight;
+			this.cancelbutton.BorderBackColor = Color.FromArgb(81, 163, 255);
+			this.cancelbutton.BorderBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.cancelbutton.BorderMouseDownBackColor = Color.FromArgb(81, 163, 255);
+			this.cancelbutton.BorderMouseDownBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.cancelbutton.BorderMouseOverBackColor = Color.FromArgb(81, 163, 255);
+			this.cancelbutton.BorderMouseOverBackColorLeft = Color.FromArgb(73, 119, 240);
+			this.cancelbutton.ButtonBackColor = Color.White;
+			this.cancelbutton.ButtonBackColorLeft = Color.FromArgb(171, 125, 67);
+			this.cancelbutton.ButtonbackImage = null;
+			this.cancelbutton.ButtonImagePosition = new Point(0, 0);
+			this.cancelbutton.ButtonImageSize = new Size(25, 25);
+			this.cancelbutton.ButtonMouseDownBackColor = Color.FromArgb(232, 242, 253);
+			this.cancelbutton.ButtonMouseDownBackColorLeft = Color.FromArgb(132, 91, 40);
+			this.cancelbutton.ButtonMouseDownImage = null;
+			this.cancelbutton.ButtonMouseOverBackColor = Color.FromArgb(195, 223, 253);
+			this.cancelbutton.ButtonMouseOverBackColorLeft = Color.FromArgb(177, 125, 67);
+			this.cancelbutton.ButtonMouseOverImage = null;
+			this.cancelbutton.EnableBackColor = Color.White;
+			this.cancelbutton.EnableBackColorLeft = Color.FromArgb(222, 208, 191);
+			this.cancelbutton.EnableBorderColor = Color.FromArgb(197, 197, 197);
+			this.cancelbutton.EnableBorderColorLeft = Color.FromArgb(53, 53, 53);
+			this.cancelbutton.EnableForColor = Color.FromArgb(197, 197, 197);
+			this.cancelbutton.EnableImage = null;
+			componentResourceManager.ApplyResources(this.cancelbutton, "cancelbutton");
+			this.cancelbutton.ForBackColor = Color.FromArgb(81, 163, 255);
+			this.cancelbutton.ForMouseDownBackColor = Color.FromArgb(81, 163, 255);
+			this.cancelbutton.ForMouseOverBackColor = Color.FromArgb(81, 163, 255);
+			this.cancelbutton.ForText = "取消";
+			this.cancelbutton.ForTextPosition = new Point(70, 18);
+			this.cancelbutton.HasBorder = true;
+			this.cancelbutton.Highlight = false;
+			this.cancelbutton.IsChangingColor = false;
+			this.cancelbutton.IsLeft = false;
+			this.cancelbutton.IsRoundRect = true;
+			this.cancelbutton.Name = "cancelbutton";
+			this.cancelbutton.Radius = 4;
+			this.dorderixProgressBar1.BackColor = Color.FromArgb(151, 151, 151);
+			this.dorderixProgressBar1.HideProgressText = true;
+			this.dorderixProgressBar1.IsRoundRect = true;
+			componentResourceManager.ApplyResources(this.dorderixProgressBar1, "dorderixProgressBar1");
+			this.dorderixProgressBar1.Name = "dorderixProgressBar1";
+			componentResourceManager.ApplyResources(this, "$this");
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.BackColor = Color.White;
+			base.Controls.Add(this.cancelbutton);
+			base.Controls.Add(this.label1);
+			base.Controls.Add(this.richTextBox1);
+			base.Controls.Add(this.dorderixProgressBar1);
+			base.Controls.Add(this.panel1);
+			base.FormBorderStyle = FormBorderStyle.None;
+			base.Name = "WelcomeFormtt";
+			base.FormClosing += new FormClosingEventHandler(this.WelcomeForm_FormClosing);
+			this.panel1.ResumeLayout(false);
+			this.panel1.PerformLayout();
+			base.ResumeLayout(false);
+			base.PerformLayout();
+		}
+	}
+}
