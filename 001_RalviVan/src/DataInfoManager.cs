@@ -467,6 +467,28 @@ namespace RalviVan
             SaveDeviceInfotodb(m_DeviceInfo);
         }
 
+        [DllImport("kernel32")]
+        private static extern int GetPrivateProfileString(string section, string key, string def, System.Text.StringBuilder retVal, int size, string filePath);
+
+        /// <summary>
+        /// A value of Documents\CyveFen\Config.INI as it stands there; "" when it is missing.
+        /// </summary>
+        public static string IniReadValue(string Section, string Key)
+        {
+            string exepath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\CyveFen\\Config.INI";
+            System.Text.StringBuilder temp = new System.Text.StringBuilder(1024);
+            GetPrivateProfileString(Section, Key, "", temp, 1024, exepath);
+            return temp.ToString();
+        }
+
+        /// <summary>
+        /// A value that UpdateClass.IniWriteValue stored AES-encoded, decoded again.
+        /// </summary>
+        public static string IniReadValueentry(string Section, string Key)
+        {
+            return StringEncode.AESDecrypt(IniReadValue(Section, Key), UpdateClass.AESKEY);
+        }
+
         public static string GetDeviceType()
         {
             return m_DeviceInfo.DeviceType.Trim();

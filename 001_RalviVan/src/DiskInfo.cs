@@ -1,4 +1,5 @@
 using System;
+using RalviVan.DataInter;
 
 namespace RalviVan
 {
@@ -38,6 +39,7 @@ namespace RalviVan
                 devinfo = (DeviceInfo)obj;
 
                 DataInfoManager.SetDeviceInfo(devinfo);
+                ret = true;
             }
             catch (Exception ex)
             {

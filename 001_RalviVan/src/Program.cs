@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Timers;
 using System.Runtime.InteropServices;
-using AppointMent.Dalbase;
 namespace RalviVan
 {
     static class Program

@@ -22,7 +22,7 @@ namespace RalviVan
         public static string FORMAL_SERVER = "api.feedback.example"; //正式服务器url
         
         public static string SECRET = FORMAL_SECRET;//当前服务器的secret
-        public static string SERVER = FORMAL_SERVER;//当前服务器的url
+        public static string SERVER = System.Configuration.ConfigurationManager.AppSettings["server"] ?? FORMAL_SERVER;//当前服务器的url
 
         public static int SOURCETYPE_WINDOWS = 3;//客户端类型：windows
         public static string SOURCEMODEL_WINDOWS = "Windows";//客户端型号：Windows

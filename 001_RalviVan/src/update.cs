@@ -125,7 +125,7 @@ namespace RalviVan
             try
             {
                 Ping pingSender = new Ping();
-                PingReply reply = pingSender.Send("baidu.com");
+                PingReply reply = pingSender.Send(System.Configuration.ConfigurationManager.AppSettings["pinghost"] ?? "baidu.com");
                 if (reply.Status == IPStatus.Success)
                 {
                     return isnet();

@@ -8,6 +8,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using RalviVan;
 
 namespace ralvivanupdate
 {
@@ -136,7 +137,7 @@ namespace ralvivanupdate
                     try
                     {
                         this.timer1.Enabled = false;
-                        if (DorderixMessage.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK) != DorderixDialogResult.OK)
+                        if (DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null) != DorderixDialogResult.OK)
                         {
                             Application.Exit();
                         }
@@ -453,7 +454,7 @@ namespace ralvivanupdate
             this.dorderixButtonStart.HasBorder = false;
             this.dorderixButtonStart.Highlight = false;
             this.dorderixButtonStart.IsChangingColor = true;
-            this.dorderixButtonStart.IsLeft = false;
+            this.dorderixButtonStart.IsLeftAlign = false;
             this.dorderixButtonStart.IsRoundRect = true;
             this.dorderixButtonStart.Name = "dorderixButtonStart";
             this.dorderixButtonStart.Radius = 4;
@@ -519,7 +520,7 @@ namespace ralvivanupdate
             this.buttonmini.HasBorder = false;
             this.buttonmini.Highlight = false;
             this.buttonmini.IsChangingColor = false;
-            this.buttonmini.IsLeft = false;
+            this.buttonmini.IsLeftAlign = false;
             this.buttonmini.IsRoundRect = false;
             this.buttonmini.Name = "buttonmini";
             this.buttonmini.Radius = 0;
@@ -558,7 +559,7 @@ namespace ralvivanupdate
             this.buttonClose.HasBorder = false;
             this.buttonClose.Highlight = false;
             this.buttonClose.IsChangingColor = false;
-            this.buttonClose.IsLeft = false;
+            this.buttonClose.IsLeftAlign = false;
             this.buttonClose.IsRoundRect = false;
             this.buttonClose.Name = "buttonClose";
             this.buttonClose.Radius = 0;
@@ -606,7 +607,7 @@ namespace ralvivanupdate
             this.cancelbutton.HasBorder = true;
             this.cancelbutton.Highlight = false;
             this.cancelbutton.IsChangingColor = false;
-            this.cancelbutton.IsLeft = false;
+            this.cancelbutton.IsLeftAlign = false;
             this.cancelbutton.IsRoundRect = true;
             this.cancelbutton.Name = "cancelbutton";
             this.cancelbutton.Radius = 4;

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using RalviVan;
 using ralvivanupdate.Properties;
 
 namespace ralvivanupdate
@@ -115,9 +116,10 @@ namespace ralvivanupdate
 					}
 				}
 				bool flag2 = text != "";
+				// Both outcomes wait until the window is up, so the warning box shows above it.
+				Thread.Sleep(2000);
 				if (flag2)
 				{
-					Thread.Sleep(2000);
 					Process.Start(text, " /S").WaitForExit();
 					this.updatestatus = true;
 					string path2 = DataInfoManager.IniReadValue("Param", "path");
@@ -141,7 +143,7 @@ namespace ralvivanupdate
 					try
 					{
 						this.timer1.Enabled = false;
-						DorderixDialogResult dorderixDialogResult = DorderixMessage.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK);
+						DorderixDialogResult dorderixDialogResult = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
 						bool flag4 = dorderixDialogResult == DorderixDialogResult.OK;
 						if (flag4)
 						{
@@ -492,7 +494,7 @@ namespace ralvivanupdate
 			this.dorderixButtonStart.HasBorder = false;
 			this.dorderixButtonStart.Highlight = false;
 			this.dorderixButtonStart.IsChangingColor = true;
-			this.dorderixButtonStart.IsLeft = false;
+			this.dorderixButtonStart.IsLeftAlign = false;
 			this.dorderixButtonStart.IsRoundRect = true;
 			this.dorderixButtonStart.Name = "dorderixButtonStart";
 			this.dorderixButtonStart.Radius = 4;
@@ -558,7 +560,7 @@ namespace ralvivanupdate
 			this.buttonmini.HasBorder = false;
 			this.buttonmini.Highlight = false;
 			this.buttonmini.IsChangingColor = false;
-			this.buttonmini.IsLeft = false;
+			this.buttonmini.IsLeftAlign = false;
 			this.buttonmini.IsRoundRect = false;
 			this.buttonmini.Name = "buttonmini";
 			this.buttonmini.Radius = 0;
@@ -597,7 +599,7 @@ namespace ralvivanupdate
 			this.buttonClose.HasBorder = false;
 			this.buttonClose.Highlight = false;
 			this.buttonClose.IsChangingColor = false;
-			this.buttonClose.IsLeft = false;
+			this.buttonClose.IsLeftAlign = false;
 			this.buttonClose.IsRoundRect = false;
 			this.buttonClose.Name = "buttonClose";
 			this.buttonClose.Radius = 0;
@@ -647,7 +649,7 @@ namespace ralvivanupdate
 			this.cancelbutton.HasBorder = true;
 			this.cancelbutton.Highlight = false;
 			this.cancelbutton.IsChangingColor = false;
-			this.cancelbutton.IsLeft = false;
+			this.cancelbutton.IsLeftAlign = false;
 			this.cancelbutton.IsRoundRect = true;
 			this.cancelbutton.Name = "cancelbutton";
 			this.cancelbutton.Radius = 4;
