@@ -1,0 +1,53 @@
+using System.Diagnostics;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RalviVan.Tests
+{
+    public class DialogTests
+    {
+        public DialogTests()
+        {
+            TestSupport.Start();
+        }
+
+        [Fact]
+        public void WarningBoxReturnsTheButtonClicked()
+        {
+            TestSupport.ClickWhenShown<DorderixMessageBox>("BtnOK");
+            Assert.Equal(DorderixDialogResult.OK, DorderixMessageBox.ShowWarningMessageBox("text", "caption", DorderixMessageBoxButtons.OKCancel, (Form)null));
+            TestSupport.ClickWhenShown<DorderixMessageBox>("BtnCancel");
+            Assert.Equal(DorderixDialogResult.Cancel, DorderixMessageBox.ShowWarningMessageBox("text", DorderixMessageBoxButtons.OKCancel, true));
+            TestSupport.ClickWhenShown<DorderixMessageBox>("dorderixBtnOK");
+            Assert.Equal(DorderixDialogResult.OK, DorderixMessageBox.ShowWarningMessageBox("text", DorderixMessageBoxButtons.OK, true));
+        }
+
+        [Fact]
+        public void TipClosesItselfAfterItsSeconds()
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            using (DorderixTipForm tip = new DorderixTipForm(LanguageResx.GetLanResx("pswTip4"), 1))
+            {
+                tip.ShowDialog();
+            }
+            Assert.InRange(watch.ElapsedMilliseconds, 900, 5000);
+        }
+
+        [Fact]
+        public void PagesShowAndHideTheLoadingOverlay()
+        {
+            TestSupport.SetDrive(true);
+            using (DorderixMainForm form = new DorderixMainForm())
+            {
+                form.Show();
+                LoadingPanel overlay = (LoadingPanel)form.Controls["loadingPanel1"];
+                mainpage page = TestSupport.Field<mainpage>(form, "m_mainpage");
+                bool shown = false;
+                overlay.VisibleChanged += (s, e) => shown |= overlay.Visible;
+                Assert.True(TestSupport.WaitUntil(() => page.gettype() == "T100"));
+                Assert.True(TestSupport.WaitUntil(() => shown && !overlay.Visible));
+            }
+            TestSupport.SetDrive(false);
+        }
+    }
+}
