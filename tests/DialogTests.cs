@@ -37,7 +37,8 @@ namespace RalviVan.Tests
         public void PagesShowAndHideTheLoadingOverlay()
         {
             TestSupport.SetDrive(true);
-            using (DorderixMainForm form = new DorderixMainForm())
+            DorderixMainForm form = new DorderixMainForm();
+            try
             {
                 form.Show();
                 LoadingPanel overlay = (LoadingPanel)form.Controls["loadingPanel1"];
@@ -46,6 +47,10 @@ namespace RalviVan.Tests
                 overlay.VisibleChanged += (s, e) => shown |= overlay.Visible;
                 Assert.True(TestSupport.WaitUntil(() => page.gettype() == "T100"));
                 Assert.True(TestSupport.WaitUntil(() => shown && !overlay.Visible));
+            }
+            finally
+            {
+                TestSupport.Close(form);
             }
             TestSupport.SetDrive(false);
         }

@@ -17,7 +17,8 @@ namespace RalviVan.Tests
         public void MainWindowOpensInItsNoDriveLookWithItsDatabase()
         {
             TestSupport.SetDrive(false);
-            using (DorderixMainForm form = new DorderixMainForm())
+            DorderixMainForm form = new DorderixMainForm();
+            try
             {
                 form.Show();
                 DorderixTabButton tab = (DorderixTabButton)form.Controls["btnMain"];
@@ -32,6 +33,10 @@ namespace RalviVan.Tests
                 {
                     Assert.True(Database.m_db.IsTableExist(table), table);
                 }
+            }
+            finally
+            {
+                TestSupport.Close(form);
             }
         }
 

@@ -43,6 +43,20 @@ namespace RalviVan.Tests
                 "\nencrypted=" + (encrypted ? 1 : 0) + "\nlocked=" + (locked ? 1 : 0) + "\npassword=" + password + "\nfirstuse=1\n");
         }
 
+        /// <summary>
+        /// Ends a window as the tests leave it: hidden, so its pages' reader threads stop, and no
+        /// longer told of drive events. It is not disposed while those threads may still post.
+        /// </summary>
+        public static void Close(Form form)
+        {
+            foreach (string name in new[] { "LoginIn", "LoginOut" })
+            {
+                typeof(DataInfoManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+            form.Hide();
+            Pump(100);
+        }
+
         public static string DriveValue(string key)
         {
             foreach (string line in File.ReadAllLines(StatePath))

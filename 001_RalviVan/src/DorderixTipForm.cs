@@ -16,6 +16,7 @@ namespace RalviVan
         public DorderixTipForm(string text, int seconds)
         {
             m_strText = text;
+            Text = text;
             FormBorderStyle = FormBorderStyle.None;
             BackColor = Color.FromArgb(48, 58, 110);
             ForeColor = Color.White;
@@ -26,6 +27,22 @@ namespace RalviVan
             timer1.Interval = Math.Max(1, seconds) * 1000;
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Start();
+        }
+
+        /// <summary>
+        /// Shows the tip and waits until it has closed itself. Unlike Form.ShowDialog it leaves
+        /// the other windows enabled: Mono's ShowDialog disables them, and a disabled
+        /// DorderixPassWord empties itself.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            Show();
+            while (!IsDisposed && Visible)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return DialogResult.OK;
         }
 
         private void timer1_Tick(object sender, EventArgs e)

@@ -221,11 +221,12 @@ namespace RalviVan
 
 
         /// <summary>
-        /// Reads synchronously on the UI thread and ignores the result, then repaints.
+        /// Reads synchronously on the UI thread, then repaints: the sizes after a good read, the
+        /// error text again after a failed one.
         /// </summary>
         private void btRefreshSize_Click(object sender, EventArgs e)
         {
-            DiskInfo.GetPartInfo( ref total, ref use);
+            isErrorSize = !DiskInfo.GetPartInfo( ref total, ref use);
             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "容量获取失败刷新已用" + use + "总共" + total, false, "business");
 
             dorderixPanel1.Refresh();
