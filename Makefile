@@ -1,5 +1,4 @@
 # Builds RalviVan, ralvivanupdate, the stand-ins of stubs/ and the tests into bin/ (README.md).
-RUNENV := MONO_IOMAP=all FONTCONFIG_FILE=$(CURDIR)/stubs/fonts/fonts.conf
 NUGET := $(shell dotnet nuget locals global-packages -l 2>/dev/null | sed 's/^global-packages: //')
 
 .PHONY: build test run run-update
@@ -16,7 +15,7 @@ test: build
 	tests/run
 
 run: build
-	cd bin && $(RUNENV) mono RalviVan.exe
+	stubs/run RalviVan.exe
 
 run-update: build
-	cd bin && $(RUNENV) mono ralvivanupdate.exe
+	stubs/run ralvivanupdate.exe

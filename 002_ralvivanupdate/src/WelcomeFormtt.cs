@@ -307,7 +307,7 @@ namespace ralvivanupdate
 
 		private void dorderixButtonStart_Click(object sender, EventArgs e)
 		{
-			string text = Directory.GetCurrentDirectory() + "\\RalviVan.exe";
+			string text = Path.Combine(Directory.GetCurrentDirectory(), "RalviVan.exe");
 			bool flag = File.Exists(text);
 			if (flag)
 			{
