@@ -22,6 +22,7 @@ import os
 import ssl
 import subprocess
 import threading
+import uuid
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 SECRET = "FORMAL_SECRET_PLACEHOLDER"
@@ -107,10 +108,12 @@ class Handler(BaseHTTPRequestHandler):
 
 
 def certificate(state):
+    """The state folder's certificate, made once. Its subject is its own (cert-sync --user,
+    replacing a certificate of the same subject, ends up with neither)."""
     cert, key = os.path.join(state, "cert.pem"), os.path.join(state, "key.pem")
     if not os.path.isfile(cert):
         subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-keyout", key, "-out", cert,
-                        "-days", "3650", "-subj", "/CN=localhost",
+                        "-days", "3650", "-subj", "/CN=localhost/OU=RalviVan stand-in %s" % uuid.uuid4().hex,
                         "-addext", "subjectAltName=DNS:localhost,IP:127.0.0.1"], check=True, capture_output=True)
     subprocess.run(["cert-sync", "--quiet", "--user", cert], check=True, capture_output=True)
     return cert, key
