@@ -29,6 +29,7 @@ namespace RalviVan.Tests
         {
             string folder = Path.Combine(Application.StartupPath, "test-server", "uploads");
             return Directory.GetDirectories(folder).OrderBy(d => d)
+                .Where(d => File.Exists(Path.Combine(d, "fields.json")))
                 .Select(d => File.ReadAllText(Path.Combine(d, "fields.json")))
                 .Where(f => f.Contains(text)).ToArray();
         }
@@ -126,7 +127,7 @@ namespace RalviVan.Tests
             RequestManager.SendMSGTOServer("", "error", "business", 7, marker + " with file", false, "C:\\logs\\HSlog.zip", new MemoryStream(Encoding.UTF8.GetBytes("zipped log")));
             upload = WaitForUploads(marker + " with file").Single();
             Assert.Contains("\"files\": [\n  \"HSlog.zip\"", upload);
-            string folder = Directory.GetDirectories(Path.Combine(Application.StartupPath, "test-server", "uploads")).OrderBy(d => d).Last(d => File.ReadAllText(Path.Combine(d, "fields.json")).Contains(marker + " with file"));
+            string folder = Directory.GetDirectories(Path.Combine(Application.StartupPath, "test-server", "uploads")).OrderBy(d => d).Last(d => File.Exists(Path.Combine(d, "fields.json")) && File.ReadAllText(Path.Combine(d, "fields.json")).Contains(marker + " with file"));
             Assert.Equal("zipped log", File.ReadAllText(Path.Combine(folder, "HSlog.zip")));
 
             // Crash reports: one in 300 s, GDI+ errors left out.

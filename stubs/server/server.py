@@ -102,8 +102,9 @@ class Handler(BaseHTTPRequestHandler):
         for name, data in files.items():
             with open(os.path.join(folder, name), "wb") as f:
                 f.write(data)
-        with open(os.path.join(folder, "fields.json"), "w", encoding="utf-8") as f:
+        with open(os.path.join(folder, "fields.json.part"), "w", encoding="utf-8") as f:
             json.dump({"valid": valid, "fields": fields, "files": sorted(files)}, f, ensure_ascii=False, indent=1)
+        os.replace(os.path.join(folder, "fields.json.part"), os.path.join(folder, "fields.json"))
         self.answer(200, {"code": 200, "msg": "ok"} if valid else {"code": 401, "msg": "token error"})
 
 
