@@ -39,7 +39,7 @@ namespace RalviVan
         /// <summary>
         /// One part per parameter, then the file part named FileNameKey when UploadStream is set.
         /// </summary>
-        public static byte[] GetMultipartBody(UploadParameterType parameter, string boundary)
+        private static byte[] GetMultipartBody(UploadParameterType parameter, string boundary)
         {
             MemoryStream body = new MemoryStream();
             Encoding encoding = parameter.Encoding;
