@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,6 +22,26 @@ namespace RalviVan.Tests
             Assert.Equal(DorderixDialogResult.Cancel, DorderixMessageBox.ShowWarningMessageBox("text", DorderixMessageBoxButtons.OKCancel, true));
             TestSupport.ClickWhenShown<DorderixMessageBox>("dorderixBtnOK");
             Assert.Equal(DorderixDialogResult.OK, DorderixMessageBox.ShowWarningMessageBox("text", DorderixMessageBoxButtons.OK, true));
+        }
+
+        [Fact]
+        public void AFirstLineWithoutSpacesBreaksBeforeTheSpaceThatFollowsIt()
+        {
+            using (DorderixMessageBox box = new DorderixMessageBox())
+            using (Bitmap image = new Bitmap(350, 210))
+            using (Graphics g = Graphics.FromImage(image))
+            using (Font font = new Font("Microsoft YaHei", 13, FontStyle.Regular, GraphicsUnit.Point, 134))
+            {
+                // The shortest run of letters as wide as a line, then a space.
+                int n = 1;
+                while (g.MeasureString(new string('a', n), font).Width < box.m_nTextMaxWidth)
+                {
+                    n++;
+                }
+                MethodInfo measure = typeof(DorderixMessageBox).GetMethod("GettextHeight", BindingFlags.NonPublic | BindingFlags.Instance);
+                int height = (int)measure.Invoke(box, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 350, 210)), new string('a', n) + " bbb", font, Color.Black });
+                Assert.Equal(2 * (int)g.MeasureString(new string('a', n - 1), font).Height, height);
+            }
         }
 
         [Fact]

@@ -117,7 +117,16 @@ namespace RalviVan.Tests
             Assert.Equal("3355443", Database.QueryDeviceInfoTablebyDeviceSN("T100SN0001", "totalsize"));
             Assert.Equal("1048576", Database.QueryDeviceInfoTablebyDeviceSN("T100SN0001", "usingsize"));
 
-            // A locked partition cannot be read: the view ends in its error text; refresh reads again.
+            // A locked partition cannot be read: the read fails and keeps the stored counts.
+            TestSupport.SetDrive(true, encrypted: true, locked: true, password: "abcd1234");
+            Assert.False(DiskInfo.GetPartInfo(ref total, ref use));
+            Assert.Equal("3355443", Database.QueryDeviceInfoTablebyDeviceSN("T100SN0001", "totalsize"));
+            TestSupport.SetDrive(true, total: 3221225472, used: 2147483648);
+            Assert.True(DiskInfo.GetPartInfo(ref total, ref use));
+            Assert.Equal(1536.0, total);
+            Assert.Equal(1024.0, use);
+
+            // The view ends in its error text while the drive is locked; refresh reads again.
             TestSupport.SetDrive(true, encrypted: true, locked: true, password: "abcd1234");
             Form host = new Form();
             {
@@ -132,7 +141,21 @@ namespace RalviVan.Tests
                 TestSupport.SetDrive(true, encrypted: true, password: "abcd1234");
                 TestSupport.Click(refresh);
                 Assert.True(TestSupport.WaitUntil(() => !refresh.Visible));
+
+                // Shown again, it retries failed reads as many times as on its first show.
+                view.Hide();
+                view.GetType().GetField("delayTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(view, 1000);
+                TestSupport.SetDrive(true, encrypted: true, locked: true, password: "abcd1234");
+                view.Show();
+                TestSupport.Pump(300);
+                TestSupport.SetDrive(true, encrypted: true, password: "abcd1234");
+                Assert.True(TestSupport.WaitUntil(() => TestSupport.Field<double>(view, "total") == 30, 3000));
+                Assert.False(refresh.Visible);
                 TestSupport.Close(host);
+
+                // A read that ends after the view was closed has nothing left to repaint.
+                view.Dispose();
+                view.GetType().GetMethod("RefreshPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, null);
             }
         }
 
@@ -204,6 +227,10 @@ namespace RalviVan.Tests
                 Type(view, "dorderixPassWord3", psw2);
                 return TipOf(() => Press(view, "btSave"));
             };
+            Assert.Equal(LanguageResx.GetLanResx("pswTip14"), save("wrong123", "newpsw12", "newpsw12"));
+            // A verification of an earlier save that answered only after its wait gave up.
+            TestSupport.Field<System.Threading.EventWaitHandle>(view, "wh").Set();
+            view.GetType().GetField("isRightPsw", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(view, true);
             Assert.Equal(LanguageResx.GetLanResx("pswTip14"), save("wrong123", "newpsw12", "newpsw12"));
             Assert.Equal(LanguageResx.GetLanResx("pswTip4"), save("abcd1234", "newpsw12", "newpsw13"));
             TestSupport.SetDrive(true, encrypted: true, locked: true, password: "abcd1234");

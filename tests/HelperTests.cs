@@ -30,6 +30,9 @@ namespace RalviVan.Tests
             string name = ServerMsg.PackageManyZip(streams, ref zip, false);
             string saved = Path.Combine(Application.StartupPath, name);
             Assert.True(File.Exists(saved));
+            MemoryStream read = new MemoryStream();
+            zip.CopyTo(read);
+            Assert.Equal(File.ReadAllBytes(saved), read.ToArray());
             using (ZipFile archive = new ZipFile(zip))
             {
                 Assert.Equal("first", new StreamReader(archive.GetInputStream(archive.GetEntry("a.txt"))).ReadToEnd());
@@ -99,6 +102,25 @@ namespace RalviVan.Tests
                 Assert.NotEmpty(values);
                 Assert.InRange(values[values.Count - 1], 1, 100);
                 Assert.Equal(values[values.Count - 1], slider.SAValue);
+            }
+        }
+
+        [Fact]
+        public void ProgressBarFillsItsShareInEachLayout()
+        {
+            using (DorderixProgressBar bar = new DorderixProgressBar())
+            using (Bitmap image = new Bitmap(100, 8))
+            {
+                bar.Size = new Size(100, 8);
+                bar.SetProgressStep(50);
+                bar.DrawToBitmap(image, new Rectangle(0, 0, 100, 8));
+                Assert.Equal(ColorTranslator.FromHtml("#335EA8").ToArgb(), image.GetPixel(20, 4).ToArgb());
+
+                // A step too small to fill one pixel of a narrow gradient bar.
+                bar.IsChangeColor = true;
+                bar.Size = new Size(50, 8);
+                bar.SetProgressStep(1);
+                bar.DrawToBitmap(image, new Rectangle(0, 0, 50, 8));
             }
         }
 

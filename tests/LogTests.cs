@@ -36,6 +36,14 @@ namespace RalviVan.Tests
         }
 
         [Fact]
+        public void EndingTheLogBeforeAnyLineWasWrittenIsQuiet()
+        {
+            // As in a program that has not written a line yet.
+            typeof(RuntimeLog).GetField("m_streamLog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            RuntimeLog.Dispose();
+        }
+
+        [Fact]
         public void FilesOlderThanSevenDaysAreDeletedAtStart()
         {
             string old = Path.Combine(Application.StartupPath, "HSlog_" + DateTime.Now.AddDays(-9).ToString("yyyy-MM-dd-HH-mm-ss") + ".log");

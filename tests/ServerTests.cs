@@ -84,6 +84,36 @@ namespace RalviVan.Tests
         }
 
         [Fact]
+        public void ADownloadThatBreaksOffOrCannotStartIsAFailure()
+        {
+            RequestManager.GetNewVersionMsg();
+            NewversionInfo info = UpdateClass.m_NewversionInfo;
+            double size = info.firmwareSize;
+            string url = info.m_Downurl;
+            int rate = 0;
+            try
+            {
+                // The server's file ends before the size it advertised.
+                info.firmwareSize = size + 100000;
+                update.startdownload();
+                Assert.True(TestSupport.WaitUntil(() => !UpdateClass.isdowning));
+                Assert.False(update.GetDownloadRate(ref rate));
+
+                info.firmwareSize = size;
+                info.m_Downurl = "https://localhost:1/download/new.exe";
+                update.startdownload();
+                Assert.True(TestSupport.WaitUntil(() => !UpdateClass.isdowning));
+                Assert.False(update.GetDownloadRate(ref rate));
+            }
+            finally
+            {
+                info.firmwareSize = size;
+                info.m_Downurl = url;
+                File.Delete(Path.Combine(Application.StartupPath, "update", "new.exe"));
+            }
+        }
+
+        [Fact]
         public void ABadTokenAnswerCountsAsTheCurrentVersion()
         {
             string secret = ServerMsg.SECRET;
@@ -163,6 +193,8 @@ namespace RalviVan.Tests
             info.DeviceType = "T100";
             DataInfoManager.SetDeviceInfo(info);
             string opened = Database.QueryUsingInfoTable("opentimes").FirstOrDefault() ?? "0";
+            // The open count is reported once a day; this run's report is due.
+            Database.UpdateUsingInfoTable("uploadtime", "");
 
             BuriedPoint.uploadBuriedPointInfo();
             Assert.Contains("\"valid\": true", WaitForUploads("devicesn：" + info.DeviceSN).Single());

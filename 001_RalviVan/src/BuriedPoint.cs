@@ -116,9 +116,10 @@ namespace RalviVan
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, str, true, "business");
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "class [" + MethodInfo.GetCurrentMethod().DeclaringType.FullName +
+                                                    "] -- Funcation : [" + MethodInfo.GetCurrentMethod().Name + " Line:" + new StackTrace(new StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + ex.Message, false, "business");
             }
         }
         /// <summary>
@@ -230,8 +231,6 @@ namespace RalviVan
                         // 两次上传时间间隔小于一天是无需重复上传使用信息
                         if (UploadTime - lastuploadtimems < 86400)
                         {
-                            // Nothing in this method writes uploadtime, so this check only blocks
-                            // logging when another writer has stored that time.
                             needUploadOpenTimes = false;
                         }
                     }
@@ -267,6 +266,7 @@ namespace RalviVan
                                     str = "设备序列号 DeviceSN" + devicesn + " 打开次数 Opentimes:" + opentimes.ToString();
                                 }
                                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, str, true, "business");
+                                Database.UpdateUsingInfoTable("uploadtime", WinApi.GetTimeStamp());
                             }
                         }
                     }

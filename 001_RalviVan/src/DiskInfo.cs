@@ -71,19 +71,23 @@ namespace RalviVan
                 byte[] databuff = new byte[bdata_size];
 
                 ret = DataInfoManager.DeviceInter.GetPartInfo(ref databuff, -1);
+                if (!ret)
+                {
+                    return false;
+                }
 
                 object obj = DataInfoManager.BytesToStuct(databuff, typeof(DevPartInfo));
 
                 DevPartInfo info = new DevPartInfo();
                 info = (DevPartInfo)obj;
 
-                // Only the first four bytes are read, as a signed 32-bit sector count; for example
-                // 62914560 sectors / 2097152 = 30.0 GB. Counts above 2^31 would come out negative.
-                long a1 = System.BitConverter.ToInt32(info.TotalSize, 0);
+                // Each size is a 64-bit sector count; for example 62914560 sectors / 2097152 =
+                // 30.0 GB.
+                long a1 = System.BitConverter.ToInt64(info.TotalSize, 0);
                 total = (double)a1 / (double)GBTosector;
                 total = Math.Round(total, 1);
 
-                long a2 = System.BitConverter.ToInt32(info.UseSize, 0);
+                long a2 = System.BitConverter.ToInt64(info.UseSize, 0);
                 use = (double)a2 / (double)GBTosector;
                 use = Math.Round(use, 1);
 

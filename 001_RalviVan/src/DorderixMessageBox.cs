@@ -416,16 +416,16 @@ namespace RalviVan
                         {
                             // If the next char is ASCII and not a space, the line is cut back to
                             // the last space to keep the word whole. If the next char is a space,
-                            // the cut is also at the last space. Otherwise, as with CJK text, only
-                            // the char that crossed the width is dropped and the line breaks
-                            // mid-run.
+                            // the cut is also at the last space, when the line has one. Otherwise,
+                            // as with CJK text, only the char that crossed the width is dropped
+                            // and the line breaks mid-run.
                             if (lSize != 0 && strText[charCount] != 32 && strText[charCount] < 127)
                             {
                                 strsize = strsize.Remove(lSize);
                             }
                             else
                             {
-                                if (strText[charCount] == 32)
+                                if (strText[charCount] == 32 && lSize != 0)
                                 {
                                     strsize = strsize.Remove(lSize);
                                 }
@@ -438,7 +438,7 @@ namespace RalviVan
                         sizeFW = e.Graphics.MeasureString(strsize, font);
 
                         nTemplateHeight = (int)sizeFW.Height;
-                        strText = strText.Replace(strsize, "");
+                        strText = strText.Substring(strsize.Length);
                         // Drops the space the break was made at, so the next line does not begin
                         // with it.
                         strText = strText.TrimStart();
@@ -519,7 +519,7 @@ namespace RalviVan
                             }
                             else
                             {
-                                if (strText[charCount] == 32)
+                                if (strText[charCount] == 32 && lSize != 0)
                                 {
                                     strsize = strsize.Remove(lSize);
                                 }
@@ -538,7 +538,7 @@ namespace RalviVan
                             e.Graphics.DrawString(strsize, font, new SolidBrush(textcolor), new Point(this.Width / 2 - (this.m_nTextMaxWidth)/2 + 5, startHeight + nCurTextheight));
                         }
                         nTemplateHeight = (int)sizeFW.Height;
-                        strText = strText.Replace(strsize, "");
+                        strText = strText.Substring(strsize.Length);
                         strText = strText.TrimStart();
                         sizeFW = e.Graphics.MeasureString(strText, font);
                         strsize = "";
@@ -580,8 +580,8 @@ namespace RalviVan
             
             MessageBoxForm.Location = p;
             MessageBoxForm.SetMessageBox(context, caption, button);
-            MessageBoxForm.ShowDialog();
             MessageBoxForm.TopMost = true;
+            MessageBoxForm.ShowDialog();
             return MessageBoxForm.GetMessageBoxResult();
         }
 
@@ -595,8 +595,8 @@ namespace RalviVan
             }
             MessageBoxForm.SetMessageBox(context, button);
             MessageBoxForm.Location = p;
-            MessageBoxForm.ShowDialog();
             MessageBoxForm.TopMost = true;
+            MessageBoxForm.ShowDialog();
             return MessageBoxForm.GetMessageBoxResult();
         }
 

@@ -460,6 +460,8 @@ namespace RalviVan
                         // The clear button sits 5 px left of the tip. With the same numbers, x =
                         // 319 - 5 - 32 = 282.
                         btnclear.Location = new System.Drawing.Point(this.Width - 32 - 5 - errCountSize.Width - 5 - 32, 7);
+                        l_ErrTipFont.Dispose();
+                        _ErrTipColorBrush.Dispose();
                     }
                     else
                     {
@@ -472,7 +474,10 @@ namespace RalviVan
             if (IsRoundRect)
             {
                 // Width - 1 and Height - 1 keep the 1 px outline inside the client area.
-                DrawRoundRectangle(e.Graphics, new Pen(_drawcolor), new Rectangle(0, 0, Width - 1, Height - 1), _radius);
+                using (Pen pen = new Pen(_drawcolor))
+                {
+                    DrawRoundRectangle(e.Graphics, pen, new Rectangle(0, 0, Width - 1, Height - 1), _radius);
+                }
             }
             else
             {
@@ -480,7 +485,10 @@ namespace RalviVan
                 // 436 matches the default width set in InitializeComponent. The underline does not
                 // follow Width.
                 Point p2 = new Point(436, Height - 1);
-                e.Graphics.DrawLine(new Pen(_drawcolor, 2), p1, p2);
+                using (Pen pen = new Pen(_drawcolor, 2))
+                {
+                    e.Graphics.DrawLine(pen, p1, p2);
+                }
             }
         }
 
@@ -1015,11 +1023,12 @@ namespace RalviVan
                                 TextRenderer.DrawText(g, m_EmptyTextTip2, m_EmptyTextTipFont2, tip2location, EmptyTextTipColor);
                             }
                         }
-                        pen.Dispose();
                     }
+                    pen.Dispose();
                     // The result is set after the base handler has run, overriding whatever it
                     // returned.
                     m.Result = IntPtr.Zero;
+                    g.Dispose();
                     WinApi.ReleaseDC(m.HWnd, hdc);
                 }
             }

@@ -68,7 +68,7 @@ namespace RalviVan
             }
         }
 
-        Color _barColor;
+        Color _barColor = ColorTranslator.FromHtml("#335EA8");
         [System.ComponentModel.Category("滚动条颜色")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "#335EA8")]
         public Color BarColor
@@ -76,7 +76,7 @@ namespace RalviVan
             get { return _barColor; }
             set { _barColor = value; this.Invalidate(); }
         }
-        Color _barColorleft;
+        Color _barColorleft = ColorTranslator.FromHtml("#335EA8");
         [System.ComponentModel.Category("滚动条颜色左边")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "#335EA8")]
         public Color BarColorLeft
@@ -84,7 +84,7 @@ namespace RalviVan
             get { return _barColorleft; }
             set { _barColorleft = value; this.Invalidate(); }
         }
-        Color _boredColor;
+        Color _boredColor = ColorTranslator.FromHtml("#335EA8");
         [System.ComponentModel.Category("边框颜色")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "#335EA8")]
         public Color BoredColor
@@ -124,6 +124,7 @@ namespace RalviVan
         private void DrawProgressBar(Graphics graphics)
         {
             Brush fillbrush = new SolidBrush(_barColor);
+            Brush forebrush = new SolidBrush(this.ForeColor);
             Pen pen = new Pen(_boredColor);
             if (IsChangeColor)
             {
@@ -137,29 +138,32 @@ namespace RalviVan
                         Brush lgb = new LinearGradientBrush(rect, _barColorleft, _barColor, LinearGradientMode.Horizontal);
                         // The track is filled in ForeColor first so the bar drawn next lies on top
                         // of it.
-                        FillRoundRectangle(graphics, new SolidBrush(this.ForeColor), rect, Radius);
+                        FillRoundRectangle(graphics, forebrush, rect, Radius);
 
                         FillBarRectangle(graphics, lgb, rect, m_nStep * this.Width / 100, Radius);
+                        lgb.Dispose();
                     }
                     else
                     {
                         Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
                         Brush lgb = new LinearGradientBrush(rect, _barColorleft, _barColor, LinearGradientMode.Horizontal);
-                        FillRoundRectangle(graphics, new SolidBrush(this.ForeColor), rect, Radius);
+                        FillRoundRectangle(graphics, forebrush, rect, Radius);
+                        lgb.Dispose();
                     }
                 }
                 else
                 {
-                    graphics.DrawRectangle(pen, 0, 0, this.Width, this.Height);
+                    graphics.DrawRectangle(pen, 0, 0, this.Width - 1, this.Height - 1);
                     // LinearGradientBrush throws on a zero-width rectangle, so the brush is built
                     // only when the fill has width. Here the gradient covers the filled length
                     // only, so both end colours always show.
-                    if (m_nStep != 0)
+                    if (m_nStep * this.Width / 100 != 0)
                     {
                         Rectangle rect = new Rectangle(0, 0, m_nStep * this.Width / 100, this.ClientRectangle.Height);
                         Brush lgb = new LinearGradientBrush(rect, _barColorleft, _barColor, LinearGradientMode.Horizontal);
 
                         graphics.FillRectangle(lgb, 0, 0, m_nStep * this.Width / 100, this.ClientRectangle.Height);//画进度条
+                        lgb.Dispose();
                     }
                 }
             }
@@ -169,7 +173,7 @@ namespace RalviVan
                 {
                     Rectangle rectfill = new Rectangle(0, 0, this.Width, this.Height);
                     Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
-                    FillRoundRectangle(graphics, new SolidBrush(this.ForeColor), rect, Radius);
+                    FillRoundRectangle(graphics, forebrush, rect, Radius);
                     FillBarRectangle(graphics, fillbrush, rectfill, m_nStep * this.Width / 100, Radius);
                 }
                 else
@@ -181,6 +185,9 @@ namespace RalviVan
                     graphics.FillRectangle(fillbrush, 0, 0, m_nStep * this.Width / 100, this.ClientRectangle.Height);//画进度条
                 }
             }
+            fillbrush.Dispose();
+            forebrush.Dispose();
+            pen.Dispose();
         }
 
         /// <summary>

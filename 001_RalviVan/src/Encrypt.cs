@@ -58,12 +58,14 @@ namespace RalviVan
                 Status ret = DataInfoManager.DeviceInter.GetPartIsEncrypt(index);
                 if (ret == Status.Yes)
                 {
+                    failecount = 0;
                     Database.UpdateDeviceInfobyDeviceSN(strSN, "isEncrypt", "true");
 
                     return true;
                 }
                 else if (ret == Status.No)
                 {
+                    failecount = 0;
                     Database.UpdateDeviceInfobyDeviceSN(strSN, "isEncrypt", "false");
                     return false;
                 }
@@ -98,10 +100,12 @@ namespace RalviVan
                 Status ret = DataInfoManager.DeviceInter.GetPartIsLock(index);
                 if (ret == Status.Yes)
                 {
+                    failecount = 0;
                     return true;
                 }
                 else if (ret == Status.No)
                 {
+                    failecount = 0;
                     return false;
                 }
                 else

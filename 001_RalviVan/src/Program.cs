@@ -73,9 +73,9 @@ namespace RalviVan
                 if (process.Id != current.Id)//排除当前运行的程序
                 {
                  
-                    // This compares this process's own module path with the assembly location, so
-                    // it does not tell apart the other processes with the same name.
-                    if (System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == current.MainModule.FileName)
+                    // The other process must run from this program's own path, compared without
+                    // case as Windows compares paths.
+                    if (string.Equals(System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/", "\\"), process.MainModule.FileName, StringComparison.OrdinalIgnoreCase))
 
                         return process;
                 }

@@ -93,6 +93,7 @@ namespace RalviVan
                 request.ContentType = "application/json";
                 Stream writeStream = request.GetRequestStream();
                 writeStream.Write(postData, 0, postData.Length);
+                writeStream.Close();
                 str3 = HttpUtility.HttpRequest(request, null);
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "最新版本程序版本信息" + str3.ToString(), false, "business");
                 string code = ParseManager.ParseKeyValue("code", str3, false);
@@ -594,13 +595,13 @@ namespace RalviVan
                 }
                 foreach (PARAM item in this.listParams)
                 {
+                    if (string.IsNullOrEmpty(item.strValue))
+                    {
+                        continue;
+                    }
                     if (iTmp != 0)
                     {
                         strParams = strParams + "&";
-                    }
-                    if (string.IsNullOrEmpty(item.strValue))
-                    {
-                        return strParams;
                     }
                     string value = item.strValue.Replace("&", "%26");
                     value = value.Replace("#", "%23");

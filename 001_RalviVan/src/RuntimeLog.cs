@@ -37,11 +37,14 @@ namespace RalviVan
                         FileStream fs = File.Create(m_LogFilePath);
                         fs.Close();
                     }
-                    // This runs again on every rollover, so repeated entries build up in the
-                    // filter list. Contains checks still behave the same.
-                    m_listLogFilter.Add(LogType.Exception);
-                    m_listLogFilter.Add(LogType.Error);
-                    m_listLogFilter.Add(LogType.Normal);
+                    // This runs again on every rollover; the filters are set only while the list
+                    // is empty, so a type that RemoveFilter took out stays out.
+                    if (m_listLogFilter.Count == 0)
+                    {
+                        m_listLogFilter.Add(LogType.Exception);
+                        m_listLogFilter.Add(LogType.Error);
+                        m_listLogFilter.Add(LogType.Normal);
+                    }
 
                 }
                 catch (Exception e)
@@ -92,13 +95,11 @@ namespace RalviVan
                         {
 
                             string[] NameArray = file_inner.Name.Split('_');
-                            if (NameArray.Length == 2)
+                            DateTime dt1;
+                            // Takes the date part. For HSlog_2020-01-02-10-11-12.log this is
+                            // "2020-01-02". Names without such a date are left alone.
+                            if (NameArray.Length == 2 && NameArray[1].Length >= 10 && DateTime.TryParse(NameArray[1].Substring(0, 10), out dt1))
                             {
-                                // Takes the date part. For HSlog_2020-01-02-10-11-12.log this is
-                                // "2020-01-02". Names whose second part is shorter throw, which
-                                // ends the whole scan.
-                                string lasttime = NameArray[1].Substring(0, 10);
-                                DateTime dt1 = DateTime.Parse(lasttime);
                                 DateTime dt2 = DateTime.Now;
 
                                 TimeSpan ts1 = new TimeSpan(dt1.Ticks);
@@ -174,8 +175,11 @@ namespace RalviVan
         public static void Dispose()
         {
             // WriteLine closes its writer after every entry, so here this only closes a writer
-            // that is already closed, and it throws if nothing was ever written.
-            m_streamLog.Close();
+            // that is already closed, if anything was written.
+            if (m_streamLog != null)
+            {
+                m_streamLog.Close();
+            }
         }
 
         /// <summary>

@@ -166,7 +166,7 @@ namespace RalviVan
 
         private void SAScoll_Paint_1(object sender, PaintEventArgs e)
         {
-            Graphics g = this.CreateGraphics();
+            Graphics g = e.Graphics;
             Pen pen = new Pen(barColor);
             // A pen of width 0 always draws one pixel wide.
             pen.Width = 0;
@@ -180,10 +180,14 @@ namespace RalviVan
             if (Location2 > this.Height - BarRec.Height) Location2 = this.Height - BarRec.Height;
 
             Rectangle rectfill = new Rectangle(0, 0, this.Width, this.Height);
-            g.FillRectangle(new SolidBrush(Color.White), rectfill);
+            g.FillRectangle(Brushes.White, rectfill);
             BarRec = new Rectangle(new Point(0, Location2), new Size(this.Width, barHeight));
             DrawRoundRectangle(g, pen, BarRec, 1);
-            FillRoundRectangle(g, new SolidBrush(barColor), BarRec, 1);
+            using (SolidBrush brush = new SolidBrush(barColor))
+            {
+                FillRoundRectangle(g, brush, BarRec, 1);
+            }
+            pen.Dispose();
         }
 
         /// <summary>

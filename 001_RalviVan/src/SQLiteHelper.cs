@@ -184,6 +184,7 @@ namespace RalviVan
                     s = reader[0] + " ";
                     list.Add(s);
                 }
+                reader.Close();
             }
             catch (Exception ex)
             {
@@ -259,6 +260,7 @@ namespace RalviVan
                     /* 当全部检索完成后，将检索字符串加入返回队列 */
                     AllQueryRet.Add(s);
                 }
+                reader.Close();
             }
             catch (Exception ex)
             {
@@ -289,6 +291,7 @@ namespace RalviVan
                 {
                     temp = reader[0] + "";
                 }
+                reader.Close();
                 return temp;
             }
             catch (Exception ex)

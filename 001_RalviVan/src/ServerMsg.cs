@@ -152,6 +152,7 @@ namespace RalviVan
                 revstream = revStream;//array is you need result   
                 byte[] revbuffer = new byte[revStream.Length];   
                 revStream.Read(revbuffer, 0, revbuffer.Length);
+                revStream.Position = 0;
                 // The name is a 12-digit yyMMddHHmmss stamp plus a fixed suffix, so two calls
                 // within the same second write to the same file.
                 string filename = DateTime.Now.ToString("yyMMddHHmmss") + "反馈附件.zip";
@@ -258,10 +259,10 @@ namespace RalviVan
         {
             if (!string.IsNullOrEmpty(ENVINFO))
             {
-                // Only a four-part ENVINFO with a non-empty first field keeps its stored UUID. The
-                // string built below splits into five parts, e.g. "u;s;v;n; ostype=64".
+                // An ENVINFO as built below, five parts such as "u;s;v;n; ostype=64", keeps its
+                // stored UUID when its first field is not empty.
                 string[] temp1 = ENVINFO.Split(';');
-                if (temp1.Length == 4)
+                if (temp1.Length == 5)
                 {
                     //保存是本设备传过来的UUID
                     if (temp1[0] != "")

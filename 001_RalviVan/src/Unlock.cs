@@ -77,7 +77,10 @@ namespace RalviVan
             {
                 Graphics g = e.Graphics;
                 g.Clear(Color.White);
-                g.DrawImage(new Bitmap(global::RalviVan.Properties.Resources.shadow), 0, 0);
+                using (Bitmap shadow = new Bitmap(global::RalviVan.Properties.Resources.shadow))
+                {
+                    g.DrawImage(shadow, 0, 0);
+                }
 
                 int progress = 0;
                 
@@ -117,6 +120,10 @@ namespace RalviVan
                     // the 60 px left margin.
                     Point restPoint = new Point(dorderixPanel1.Width - 60 - (int)restSize.Width, 25);
                     g.DrawString(restMsg, bottomFont, restBrush, restPoint);
+                    bottomFont.Dispose();
+                    bottomBrush.Dispose();
+                    useBrush.Dispose();
+                    restBrush.Dispose();
                     btRefreshSize.Visible = false;
                 }
                 else
@@ -126,6 +133,8 @@ namespace RalviVan
                     SolidBrush bottomBrush = new SolidBrush(bottomColor);
                     string TipMsg = LanguageResx.GetLanResx("sizeTip4");
                     g.DrawString(TipMsg, bottomFont, bottomBrush, new Point(60, 25));
+                    bottomFont.Dispose();
+                    bottomBrush.Dispose();
                     btRefreshSize.Visible = true;
                     dorderixProgressBar1.SetProgressStep(0);
                 }
@@ -157,12 +166,14 @@ namespace RalviVan
         /// </summary>
         void getSizeInfoTh()
         {
+            counttimes = 0;
             while (this.Visible)
             {
                 bool result = DiskInfo.GetPartInfo( ref total, ref use);
                 if (result)
                 {
                     this.isErrorSize = false;
+                    counttimes = 0;
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "1111已用" + use + "总共" + total, false, "business");
                     
                     RefreshPanel();
@@ -191,13 +202,14 @@ namespace RalviVan
                     use = 0;
                     counttimes++;
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "未获取到已用容量" + counttimes.ToString() + "次" + total.ToString(), false, "business");
-                    // After more than MaxFailtime failed reads (six for a limit of 5) it gives up
-                    // and leaves the panel in the error view with the manual refresh button.
+                    // After more than MaxFailtime failed reads in a row (six for a limit of 5) it
+                    // gives up and leaves the panel in the error view with the manual refresh
+                    // button.
                     if (counttimes > MaxFailtime)
                     {
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "一直未获取到已用容量", false, "business");
-                        RefreshPanel();
                         this.isErrorSize = true;
+                        RefreshPanel();
                         break;
                     }
                 }
@@ -207,12 +219,19 @@ namespace RalviVan
         }
         /// <summary>
         /// The worker thread must not touch controls, so the repaint is queued to the UI thread.
-        /// BeginInvoke returns without waiting for it.
+        /// BeginInvoke returns without waiting for it; once the form is closed there is nothing
+        /// left to repaint.
         /// </summary>
         private void RefreshPanel()
         {
             MethodInvoker method = new MethodInvoker(RefreshPanelEvent);
-            this.BeginInvoke(method);
+            try
+            {
+                this.BeginInvoke(method);
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
         private void RefreshPanelEvent()
         {

@@ -183,6 +183,10 @@ namespace RalviVan
                 // below either re-enables it or clears the page.
                 this.btSave.Enabled = false;
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "计时00000", false, "business");
+                // A verification that finished after an earlier wait had given up leaves its
+                // result behind; it is dropped so only this save's verification counts.
+                this.isRightPsw = false;
+                this.wh.Reset();
                 Thread thread = new Thread(new ThreadStart(this.PasswordVerifyth));
                 thread.IsBackground = true;
                 thread.Start();
@@ -287,12 +291,17 @@ namespace RalviVan
         {
             System.Drawing.Graphics g = e.Graphics;
             g.Clear(System.Drawing.Color.White);
-            g.DrawImage(new System.Drawing.Bitmap(Properties.Resources.shadow), 0, 0);
+            using (System.Drawing.Bitmap shadow = new System.Drawing.Bitmap(Properties.Resources.shadow))
+            {
+                g.DrawImage(shadow, 0, 0);
+            }
             System.Drawing.Font font = new System.Drawing.Font("微软雅黑", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             System.Drawing.Color color = System.Drawing.Color.FromArgb(123, 129, 149);
             System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color);
             string tip = LanguageResx.GetLanResx("modeTip1");
             g.DrawString(tip, font, brush, new System.Drawing.Point(34, 40));
+            font.Dispose();
+            brush.Dispose();
             if (!DataInfoManager.isChinese())
             {
                 // Outside Chinese, the button is widened to 130 and right-aligned with a 34 px

@@ -72,12 +72,17 @@ namespace RalviVan
             Graphics g = e.Graphics;
             g.Clear(Color.White);
 
-            g.DrawImage(new Bitmap(Properties.Resources.shadow), 0, 0);
+            using (Bitmap shadow = new Bitmap(Properties.Resources.shadow))
+            {
+                g.DrawImage(shadow, 0, 0);
+            }
             Font f = new Font("微软雅黑", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             Color cf = Color.FromArgb(123, 129, 149);
             SolidBrush sf = new SolidBrush(cf);
             string str = LanguageResx.GetLanResx("modeTip1");
             g.DrawString(str, f, sf, new Point(34, 40));
+            f.Dispose();
+            sf.Dispose();
             if (!DataInfoManager.isChinese())
             {
                 btChangePsw.Size = new System.Drawing.Size(130, btChangePsw.Size.Height);

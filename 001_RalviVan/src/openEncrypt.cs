@@ -276,6 +276,7 @@ namespace RalviVan
 
             Bitmap bigBmp = new Bitmap(Resources.shadow);
             graphics.DrawImage(bigBmp, 0, 0);
+            bigBmp.Dispose();
 
             Font drawFont = new Font("微软雅黑", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             Color textColor = Color.FromArgb(123, 129, 149);
@@ -285,6 +286,8 @@ namespace RalviVan
 
             string protocolTip = LanguageResx.GetLanResx("modeTip1");
             graphics.DrawString(protocolTip, drawFont, drawBrush, new Point(34, 40));
+            drawFont.Dispose();
+            drawBrush.Dispose();
         }
 
         private void OpenEncrypt_Paint(object sender, PaintEventArgs e)

@@ -261,6 +261,9 @@ namespace RalviVan
         public static bool canceldown = false;
         public static bool downloadstatus = true;
         private static Mutex m_Mutexdownupdate = new Mutex();
+        // Held by a download for its whole run, so one started after a cancel waits until the
+        // cancelled one has stopped writing.
+        private static object m_downloadLock = new object();
         [DllImport("kernel32")]
         public static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
 
@@ -276,6 +279,7 @@ namespace RalviVan
 
         public static void downloadNewEXE()
         {
+            Monitor.Enter(m_downloadLock);
             try
             {
                 downfinsh = false;
@@ -327,6 +331,11 @@ namespace RalviVan
                             {
                                 reallysize = 0;
                                 reallysize = sm.Read(b, 0, decode_size);//阻塞
+                                if (reallysize == 0)
+                                {
+                                    // The server ended the file before its advertised size.
+                                    throw new System.IO.EndOfStreamException();
+                                }
                                 fs.Write(b, 0, reallysize);
                                 translen += reallysize;
                                 System.Threading.Thread.Sleep(1);
@@ -351,6 +360,11 @@ namespace RalviVan
                     catch (System.Net.WebException error)//下载网络错误
                     {
                         System.Net.HttpWebResponse hwr = (System.Net.HttpWebResponse)error.Response;
+                        downloadstatus = false;
+                    }
+                    finally
+                    {
+                        fs.Close();
                     }
                 }
             }
@@ -364,6 +378,7 @@ namespace RalviVan
             isdowning = false;
             m_Mutexdownupdate.ReleaseMutex();
             downfinsh = true;
+            Monitor.Exit(m_downloadLock);
         }
         /// <summary>
         /// 获取文件的md5值
@@ -441,7 +456,8 @@ namespace RalviVan
             m_Mutexdownupdate.WaitOne();
             if (!isdowning)
             {
-                
+                isdowning = true;
+                downloadstatus = true;
                 Thread downloadthread = new Thread(new ThreadStart(downloadNewEXE));
                 downloadthread.IsBackground = true;
                 downloadthread.Start();
