@@ -20,9 +20,15 @@ namespace RalviVan.Tests
             Directory.CreateDirectory(update);
         }
 
-        [Fact]
-        public void WithoutAnInstallerTheWarningShowsAndOkClosesTheWindow()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void WithoutAnInstallerTheWarningShowsAndOkClosesTheWindow(bool noUpdateFolder)
         {
+            if (noUpdateFolder)
+            {
+                Directory.Delete(update, true);
+            }
             WelcomeFormtt form = new WelcomeFormtt();
             form.Show();
             bool warned = false;
@@ -32,7 +38,8 @@ namespace RalviVan.Tests
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    warned |= open is DorderixMessageBox && open.Text == LanguageResx.GetLanResx("updatetipstitleAf");
+                    // Shown by the window's own thread.
+                    warned |= open is DorderixMessageBox && open.Text == LanguageResx.GetLanResx("updatetipstitleAf") && !open.InvokeRequired;
                 }
             };
             watch.Start();
@@ -93,6 +100,7 @@ namespace RalviVan.Tests
             File.WriteAllText(Path.Combine(target, "RalviVan.exe.config"), "old");
 
             WelcomeFormtt form = new WelcomeFormtt();
+            form.Show();
             form.copyfile(source, target);
             TestSupport.ClickWhenShown<DorderixMessageBox>("dorderixBtnOK");
             Assert.True(TestSupport.WaitUntil(() => form.IsDisposed, 15000));

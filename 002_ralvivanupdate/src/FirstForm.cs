@@ -73,7 +73,7 @@ namespace ralvivanupdate
             {
                 string updatepath = Application.StartupPath + "\\update";
                 DirectoryInfo info4 = new DirectoryInfo(updatepath);
-                FileInfo[] allsubInfo = info4.GetFiles();
+                FileInfo[] allsubInfo = info4.Exists ? info4.GetFiles() : new FileInfo[0];
                 string updatesetuppath = "";
                 for (int i = 0; i < allsubInfo.Length; i++)
                 {
@@ -85,11 +85,13 @@ namespace ralvivanupdate
                     }
                 }
 
+                // Both outcomes wait until the window is up, so the warning box shows above it.
+                Thread.Sleep(2000);
                 if (updatesetuppath != "")
                 {
-                    Thread.Sleep(2000); 
                     Process process = System.Diagnostics.Process.Start(updatesetuppath," /S");
                     process.WaitForExit();
+                    process.Dispose();
 
                     updatestatus = true;
                     string path = DataInfoManager.IniReadValue("Param", "path");
@@ -109,29 +111,48 @@ namespace ralvivanupdate
                 }
                 else
                 {
-                    try
+                    // The window's own thread shows the warning and closes the window.
+                    this.Invoke(new MethodInvoker(delegate
                     {
-                        this.timer1.Enabled = false;
-                        DorderixDialogResult md3 = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
-                        if (md3 == DorderixDialogResult.OK)
+                        try
                         {
-                            this.Close();  
-                        }
-                        else
-                        {
-                            System.Windows.Forms.Application.Exit();
-                        }
+                            this.timer1.Enabled = false;
+                            DorderixDialogResult md3 = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
+                            if (md3 == DorderixDialogResult.OK)
+                            {
+                                this.Close();  
+                            }
+                            else
+                            {
+                                System.Windows.Forms.Application.Exit();
+                            }
 
-                    }
-                    catch (Exception ex)
-                    {
-                        string str = ex.ToString();
-                    }
+                        }
+                        catch (Exception ex)
+                        {
+                            string str = ex.ToString();
+                        }
+                    }));
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // The installer did not start or the update folder could not be read: the update
+                // failed, as without an installer.
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, ex.ToString(), false, "business");
+                try
+                {
+                    this.Invoke(new MethodInvoker(delegate
+                    {
+                        this.timer1.Enabled = false;
+                        DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
+                        this.Close();
+                    }));
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -260,7 +281,7 @@ namespace ralvivanupdate
         }
         private void dorderixButtonStart_Click(object sender, EventArgs e)
         {
-            string path = Directory.GetCurrentDirectory() + "\\RalviVan.exe";
+            string path = Application.StartupPath + "\\RalviVan.exe";
             if (File.Exists(path))
             {
                 Close();

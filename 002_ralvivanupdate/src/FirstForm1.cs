@@ -101,7 +101,7 @@ namespace ralvivanupdate
             {
                 string str = Application.StartupPath + "\\" + "update";
                 DirectoryInfo directoryInfo = new DirectoryInfo(str);
-                FileInfo[] files = directoryInfo.GetFiles();
+                FileInfo[] files = directoryInfo.Exists ? directoryInfo.GetFiles() : new FileInfo[0];
                 string fullName = "";
                 for (int j = 0; j < (int)files.Length; j++)
                 {
@@ -111,11 +111,13 @@ namespace ralvivanupdate
                         break;
                     }
                 }
+                // Both outcomes wait until the window is up, so the warning box shows above it.
+                Thread.Sleep(2000);
                 if (fullName != "")
                 {
-                    Thread.Sleep(2000);
                     Process process = Process.Start(fullName, " /S");
                     process.WaitForExit();
+                    process.Dispose();
                     this.updatestatus = true;
                     string str2 = DataInfoManager.IniReadValue("Param", "path");
                     if (!string.IsNullOrEmpty(str2))
@@ -134,26 +136,45 @@ namespace ralvivanupdate
                 }
                 else
                 {
-                    try
+                    // The window's own thread shows the warning and closes the window.
+                    base.Invoke(new MethodInvoker(delegate
                     {
-                        this.timer1.Enabled = false;
-                        if (DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null) != DorderixDialogResult.OK)
+                        try
                         {
-                            Application.Exit();
+                            this.timer1.Enabled = false;
+                            if (DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null) != DorderixDialogResult.OK)
+                            {
+                                Application.Exit();
+                            }
+                            else
+                            {
+                                base.Close();
+                            }
                         }
-                        else
+                        catch (Exception exception)
                         {
-                            base.Close();
+                            string str1 = exception.ToString();
                         }
-                    }
-                    catch (Exception exception)
-                    {
-                        string str1 = exception.ToString();
-                    }
+                    }));
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                // The installer did not start or the update folder could not be read: the update
+                // failed, as without an installer.
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, exception.ToString(), false, "business");
+                try
+                {
+                    base.Invoke(new MethodInvoker(delegate
+                    {
+                        this.timer1.Enabled = false;
+                        DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
+                        base.Close();
+                    }));
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -282,7 +303,7 @@ namespace ralvivanupdate
 
         private void dorderixButtonStart_Click(object sender, EventArgs e)
         {
-            string str = Directory.GetCurrentDirectory() + "\\RalviVan.exe";
+            string str = Application.StartupPath + "\\RalviVan.exe";
             if (File.Exists(str))
             {
                 base.Close();

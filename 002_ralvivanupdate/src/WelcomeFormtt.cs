@@ -104,7 +104,7 @@ namespace ralvivanupdate
 			{
 				string path = Application.StartupPath + "\\update";
 				DirectoryInfo directoryInfo = new DirectoryInfo(path);
-				FileInfo[] files = directoryInfo.GetFiles();
+				FileInfo[] files = directoryInfo.Exists ? directoryInfo.GetFiles() : new FileInfo[0];
 				string text = "";
 				for (int i = 0; i < files.Length; i++)
 				{
@@ -120,7 +120,9 @@ namespace ralvivanupdate
 				Thread.Sleep(2000);
 				if (flag2)
 				{
-					Process.Start(text, " /S").WaitForExit();
+					Process process = Process.Start(text, " /S");
+					process.WaitForExit();
+					process.Dispose();
 					this.updatestatus = true;
 					string path2 = DataInfoManager.IniReadValue("Param", "path");
 					bool flag3 = !string.IsNullOrEmpty(path2);
@@ -140,27 +142,46 @@ namespace ralvivanupdate
 				}
 				else
 				{
-					try
+					// The window's own thread shows the warning and closes the window.
+					base.Invoke(new MethodInvoker(delegate
 					{
-						this.timer1.Enabled = false;
-						DorderixDialogResult dorderixDialogResult = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
-						bool flag4 = dorderixDialogResult == DorderixDialogResult.OK;
-						if (flag4)
+						try
 						{
-							base.Close();
+							this.timer1.Enabled = false;
+							DorderixDialogResult dorderixDialogResult = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
+							bool flag4 = dorderixDialogResult == DorderixDialogResult.OK;
+							if (flag4)
+							{
+								base.Close();
+							}
+							else
+							{
+								Application.Exit();
+							}
 						}
-						else
+						catch (Exception)
 						{
-							Application.Exit();
 						}
-					}
-					catch (Exception)
-					{
-					}
+					}));
 				}
 			}
-			catch
+			catch (Exception exception)
 			{
+				// The installer did not start or the update folder could not be read: the update
+				// failed, as without an installer.
+				RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, exception.ToString(), false, "business");
+				try
+				{
+					base.Invoke(new MethodInvoker(delegate
+					{
+						this.timer1.Enabled = false;
+						DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
+						base.Close();
+					}));
+				}
+				catch (Exception)
+				{
+				}
 			}
 		}
 
@@ -307,7 +328,7 @@ namespace ralvivanupdate
 
 		private void dorderixButtonStart_Click(object sender, EventArgs e)
 		{
-			string text = Path.Combine(Directory.GetCurrentDirectory(), "RalviVan.exe");
+			string text = Path.Combine(Application.StartupPath, "RalviVan.exe");
 			bool flag = File.Exists(text);
 			if (flag)
 			{
