@@ -55,9 +55,9 @@ namespace ralvivanupdate
             this.ApplyResource();//根据系统语言显示
             dorderixButtonStart.Visible = false;    //立即体验按钮不可见
             buttonClose.Enabled = false;
-            Thread KilldependencyThread = new Thread(updatethread);
-            KilldependencyThread.IsBackground = true;
-            KilldependencyThread.Start();
+            Thread updateThread = new Thread(updatethread);
+            updateThread.IsBackground = true;
+            updateThread.Start();
         }
         public void ApplyResource()
         {
@@ -72,8 +72,8 @@ namespace ralvivanupdate
             try
             {
                 string updatepath = Application.StartupPath + "\\update";
-                DirectoryInfo info4 = new DirectoryInfo(updatepath);
-                FileInfo[] allsubInfo = info4.Exists ? info4.GetFiles() : new FileInfo[0];
+                DirectoryInfo directoryInfo = new DirectoryInfo(updatepath);
+                FileInfo[] allsubInfo = directoryInfo.Exists ? directoryInfo.GetFiles() : new FileInfo[0];
                 string updatesetuppath = "";
                 for (int i = 0; i < allsubInfo.Length; i++)
                 {
@@ -97,8 +97,7 @@ namespace ralvivanupdate
                     string path = DataInfoManager.IniReadValue("Param", "path");
                     if (!string.IsNullOrEmpty(path))
                     {
-                        string currentpath = Application.StartupPath;
-                        copyfile(path, currentpath);
+                        copyfile(path, Application.StartupPath);
                     }
                     try
                     {
@@ -117,8 +116,8 @@ namespace ralvivanupdate
                         try
                         {
                             this.timer1.Enabled = false;
-                            DorderixDialogResult md3 = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
-                            if (md3 == DorderixDialogResult.OK)
+                            DorderixDialogResult result = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, null);
+                            if (result == DorderixDialogResult.OK)
                             {
                                 this.Close();  
                             }
@@ -128,9 +127,8 @@ namespace ralvivanupdate
                             }
 
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            string str = ex.ToString();
                         }
                     }));
 
@@ -146,7 +144,7 @@ namespace ralvivanupdate
                     this.Invoke(new MethodInvoker(delegate
                     {
                         this.timer1.Enabled = false;
-                        DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
+                        DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, null);
                         this.Close();
                     }));
                 }
@@ -183,8 +181,8 @@ namespace ralvivanupdate
                 string[] dir = Directory.GetDirectories(souredir);
                 foreach (string dirs in dir)   
                 {
-                    string a = Path.GetFileName(dirs);
-                    copyfile(dirs, destdir + "\\" + a);
+                    string dirName = Path.GetFileName(dirs);
+                    copyfile(dirs, destdir + "\\" + dirName);
                 }
             }
             catch (Exception)
@@ -198,7 +196,6 @@ namespace ralvivanupdate
             try
             {
                 nums++;
-                int width = this.buttonClose.ButtonImageSize.Width;
                 if (this.nums == 10)
                 {
                     this.Setprocess(10);
@@ -309,8 +306,8 @@ namespace ralvivanupdate
         {
             try
             {
-                System.Diagnostics.Process[] pross = System.Diagnostics.Process.GetProcesses();
-                foreach (System.Diagnostics.Process process in pross)
+                System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();
+                foreach (System.Diagnostics.Process process in processes)
                 {
                     if (process.ProcessName.Equals("new", StringComparison.CurrentCultureIgnoreCase))
                     {

@@ -99,35 +99,34 @@ namespace ralvivanupdate
         {
             try
             {
-                string str = Application.StartupPath + "\\" + "update";
-                DirectoryInfo directoryInfo = new DirectoryInfo(str);
+                string updatepath = Application.StartupPath + "\\update";
+                DirectoryInfo directoryInfo = new DirectoryInfo(updatepath);
                 FileInfo[] files = directoryInfo.Exists ? directoryInfo.GetFiles() : new FileInfo[0];
-                string fullName = "";
-                for (int j = 0; j < (int)files.Length; j++)
+                string updatesetuppath = "";
+                for (int j = 0; j < files.Length; j++)
                 {
                     if (files[j].Name.Contains(".exe"))
                     {
-                        fullName = files[j].FullName;
+                        updatesetuppath = files[j].FullName;
                         break;
                     }
                 }
                 // Both outcomes wait until the window is up, so the warning box shows above it.
                 Thread.Sleep(2000);
-                if (fullName != "")
+                if (updatesetuppath != "")
                 {
-                    Process process = Process.Start(fullName, " /S");
+                    Process process = Process.Start(updatesetuppath, " /S");
                     process.WaitForExit();
                     process.Dispose();
                     this.updatestatus = true;
-                    string str2 = DataInfoManager.IniReadValue("Param", "path");
-                    if (!string.IsNullOrEmpty(str2))
+                    string path = DataInfoManager.IniReadValue("Param", "path");
+                    if (!string.IsNullOrEmpty(path))
                     {
-                        string startupPath = Application.StartupPath;
-                        this.copyfile(str2, startupPath);
+                        this.copyfile(path, Application.StartupPath);
                     }
                     try
                     {
-                        File.Delete(fullName);
+                        File.Delete(updatesetuppath);
                     }
                     catch
                     {
@@ -142,7 +141,7 @@ namespace ralvivanupdate
                         try
                         {
                             this.timer1.Enabled = false;
-                            if (DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null) != DorderixDialogResult.OK)
+                            if (DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, null) != DorderixDialogResult.OK)
                             {
                                 Application.Exit();
                             }
@@ -151,9 +150,8 @@ namespace ralvivanupdate
                                 base.Close();
                             }
                         }
-                        catch (Exception exception)
+                        catch (Exception)
                         {
-                            string str1 = exception.ToString();
                         }
                     }));
                 }
@@ -168,7 +166,7 @@ namespace ralvivanupdate
                     base.Invoke(new MethodInvoker(delegate
                     {
                         this.timer1.Enabled = false;
-                        DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
+                        DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, null);
                         base.Close();
                     }));
                 }
@@ -184,19 +182,18 @@ namespace ralvivanupdate
             {
                 Directory.CreateDirectory(destdir);
                 string[] files = Directory.GetFiles(souredir, "*.*");
-                if ((int)files.Length != 0)
+                if (files.Length != 0)
                 {
-                    string[] strArrays = files;
-                    for (int i = 0; i < (int)strArrays.Length; i++)
+                    for (int i = 0; i < files.Length; i++)
                     {
-                        string str = strArrays[i];
+                        string file = files[i];
                         try
                         {
-                            if (Path.GetFileName(str) == "update.ini")
+                            if (Path.GetFileName(file) == "update.ini")
                             {
                                 continue;
                             }
-                            File.Copy(str, string.Concat(destdir, "\\", Path.GetFileName(str)), true);
+                            File.Copy(file, destdir + "\\" + Path.GetFileName(file), true);
                         }
                         catch (Exception exception)
                         {
@@ -205,13 +202,13 @@ namespace ralvivanupdate
                     }
                 }
                 string[] directories = Directory.GetDirectories(souredir);
-                for (int j = 0; j < (int)directories.Length; j++)
+                for (int j = 0; j < directories.Length; j++)
                 {
                     string lastDirName = Path.GetFileName(directories[j]);
                     this.copyfile(directories[j], destdir + "\\" + lastDirName);
                 }
             }
-            catch (Exception exception1)
+            catch (Exception)
             {
             }
         }
@@ -220,9 +217,7 @@ namespace ralvivanupdate
         {
             try
             {
-                FirstForm1 firstForm1 = this;
-                firstForm1.nums = firstForm1.nums + 1;
-                int width = this.buttonClose.ButtonImageSize.Width;
+                this.nums++;
                 if (this.nums == 10)
                 {
                     this.Setprocess(10);
@@ -272,7 +267,7 @@ namespace ralvivanupdate
                     }
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
             }
         }
@@ -297,17 +292,17 @@ namespace ralvivanupdate
                     return;
                 }
                 FirstForm1.ReleaseCapture();
-                FirstForm1.SendMessage(base.Handle, 274, 61458, 0);
+                FirstForm1.SendMessage(base.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
             }
         }
 
         private void dorderixButtonStart_Click(object sender, EventArgs e)
         {
-            string str = Application.StartupPath + "\\RalviVan.exe";
-            if (File.Exists(str))
+            string path = Application.StartupPath + "\\RalviVan.exe";
+            if (File.Exists(path))
             {
                 base.Close();
-                Process.Start(str);
+                Process.Start(path);
             }
         }
 
@@ -332,7 +327,7 @@ namespace ralvivanupdate
             try
             {
                 Process[] processes = Process.GetProcesses();
-                for (int i = 0; i < (int)processes.Length; i++)
+                for (int i = 0; i < processes.Length; i++)
                 {
                     Process process = processes[i];
                     if (process.ProcessName.Equals("new", StringComparison.CurrentCultureIgnoreCase))
@@ -342,37 +337,37 @@ namespace ralvivanupdate
                     }
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
             }
         }
 
         public void init()
         {
-            string str = DataInfoManager.IniReadValueentry("updateinfo", "version");
-            string str1 = DataInfoManager.IniReadValueentry("updateinfo", "desc");
+            string version = DataInfoManager.IniReadValueentry("updateinfo", "version");
+            string desc = DataInfoManager.IniReadValueentry("updateinfo", "desc");
             List<System.Windows.Forms.Label> labels = new List<System.Windows.Forms.Label>()
             {
                 this.labeltips1,
                 this.labeltips2,
                 this.labeltips3
             };
-            if (!string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(version))
             {
-                this.labelcurrent.Text = string.Concat(this.labelcurrent.Text, str);
+                this.labelcurrent.Text = this.labelcurrent.Text + version;
                 this.labelcurrent.Location = new Point((this.panel1.Width - this.labelcurrent.Width) / 2, this.labelcurrent.Location.Y);
             }
-            if (!string.IsNullOrEmpty(str1))
+            if (!string.IsNullOrEmpty(desc))
             {
-                string[] strArrays = str1.Split(new string[] { "-" }, StringSplitOptions.None);
-                if ((int)strArrays.Length == 2)
+                string[] descs = desc.Split(new string[] { "-" }, StringSplitOptions.None);
+                if (descs.Length == 2)
                 {
-                    string[] strArrays1 = (LanguageResx.GetLanguage() == LanguageResx.Language.CN ? strArrays[0].Split(new string[] { "\\\\n" }, StringSplitOptions.None) : strArrays[1].Split(new string[] { "\\\\n" }, StringSplitOptions.None));
-                    int length = Math.Min((int)strArrays1.Length, labels.Count);
+                    string[] descarr = (LanguageResx.GetLanguage() == LanguageResx.Language.CN ? descs[0].Split(new string[] { "\\\\n" }, StringSplitOptions.None) : descs[1].Split(new string[] { "\\\\n" }, StringSplitOptions.None));
+                    int length = Math.Min(descarr.Length, labels.Count);
                     for (int i = 0; i < length; i++)
                     {
                         labels[i].Visible = true;
-                        labels[i].Text = strArrays1[i].Replace("\\\\|", " ");
+                        labels[i].Text = descarr[i].Replace("\\\\|", " ");
                         labels[i].Location = new Point((base.Width - labels[i].Width) / 2, labels[i].Location.Y);
                     }
                 }
@@ -388,7 +383,7 @@ namespace ralvivanupdate
                     return;
                 }
                 FirstForm1.ReleaseCapture();
-                FirstForm1.SendMessage(base.Handle, 274, 61458, 0);
+                FirstForm1.SendMessage(base.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
             }
         }
 

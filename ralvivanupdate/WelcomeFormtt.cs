@@ -102,38 +102,34 @@ namespace ralvivanupdate
 		{
 			try
 			{
-				string path = Application.StartupPath + "\\update";
-				DirectoryInfo directoryInfo = new DirectoryInfo(path);
+				string updatepath = Application.StartupPath + "\\update";
+				DirectoryInfo directoryInfo = new DirectoryInfo(updatepath);
 				FileInfo[] files = directoryInfo.Exists ? directoryInfo.GetFiles() : new FileInfo[0];
-				string text = "";
+				string updatesetuppath = "";
 				for (int i = 0; i < files.Length; i++)
 				{
-					bool flag = files[i].Name.Contains(".exe");
-					if (flag)
+					if (files[i].Name.Contains(".exe"))
 					{
-						text = files[i].FullName;
+						updatesetuppath = files[i].FullName;
 						break;
 					}
 				}
-				bool flag2 = text != "";
 				// Both outcomes wait until the window is up, so the warning box shows above it.
 				Thread.Sleep(2000);
-				if (flag2)
+				if (updatesetuppath != "")
 				{
-					Process process = Process.Start(text, " /S");
+					Process process = Process.Start(updatesetuppath, " /S");
 					process.WaitForExit();
 					process.Dispose();
 					this.updatestatus = true;
-					string path2 = DataInfoManager.IniReadValue("Param", "path");
-					bool flag3 = !string.IsNullOrEmpty(path2);
-					if (flag3)
+					string path = DataInfoManager.IniReadValue("Param", "path");
+					if (!string.IsNullOrEmpty(path))
 					{
-						string startupPath = Application.StartupPath;
-						this.copyfile(path2, startupPath);
+						this.copyfile(path, Application.StartupPath);
 					}
 					try
 					{
-						File.Delete(text);
+						File.Delete(updatesetuppath);
 					}
 					catch
 					{
@@ -148,9 +144,8 @@ namespace ralvivanupdate
 						try
 						{
 							this.timer1.Enabled = false;
-							DorderixDialogResult dorderixDialogResult = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
-							bool flag4 = dorderixDialogResult == DorderixDialogResult.OK;
-							if (flag4)
+							DorderixDialogResult dorderixDialogResult = DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, null);
+							if (dorderixDialogResult == DorderixDialogResult.OK)
 							{
 								base.Close();
 							}
@@ -175,7 +170,7 @@ namespace ralvivanupdate
 					base.Invoke(new MethodInvoker(delegate
 					{
 						this.timer1.Enabled = false;
-						DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, (Form)null);
+						DorderixMessageBox.ShowWarningMessageBox(LanguageResx.GetLanResx("updatefailedAf"), LanguageResx.GetLanResx("updatetipstitleAf"), DorderixMessageBoxButtons.OK, null);
 						base.Close();
 					}));
 				}
@@ -190,19 +185,16 @@ namespace ralvivanupdate
 			try
 			{
 				string[] files = Directory.GetFiles(souredir, "*.*");
-				bool flag = files.Length != 0;
-				if (flag)
+				if (files.Length != 0)
 				{
-					string[] array = files;
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < files.Length; i++)
 					{
-						string text = array[i];
+						string file = files[i];
 						try
 						{
-							bool flag2 = Path.GetFileName(text) == "update.ini";
-							if (!flag2)
+							if (Path.GetFileName(file) != "update.ini")
 							{
-								File.Copy(text, destdir + "\\" + Path.GetFileName(text), true);
+								File.Copy(file, destdir + "\\" + Path.GetFileName(file), true);
 							}
 						}
 						catch (Exception exception)
@@ -212,13 +204,12 @@ namespace ralvivanupdate
 					}
 				}
 				string[] directories = Directory.GetDirectories(souredir);
-				string[] array2 = directories;
-				for (int j = 0; j < array2.Length; j++)
+				for (int j = 0; j < directories.Length; j++)
 				{
-					string path = array2[j];
-					string fileName = Path.GetFileName(path);
-					Directory.CreateDirectory(destdir + "\\" + fileName);
-					this.copyfile(path, destdir + "\\" + fileName);
+					string path = directories[j];
+					string dirName = Path.GetFileName(path);
+					Directory.CreateDirectory(destdir + "\\" + dirName);
+					this.copyfile(path, destdir + "\\" + dirName);
 				}
 			}
 			catch (Exception)
@@ -231,35 +222,29 @@ namespace ralvivanupdate
 			try
 			{
 				this.nums++;
-				bool flag = this.nums == 10;
-				if (flag)
+				if (this.nums == 10)
 				{
 					this.Setprocess(10);
 				}
 				else
 				{
-					bool flag2 = this.nums == 20;
-					if (flag2)
+					if (this.nums == 20)
 					{
 						this.Setprocess(30);
 					}
 					else
 					{
-						bool flag3 = this.nums == 30;
-						if (flag3)
+						if (this.nums == 30)
 						{
 							this.Setprocess(60);
 						}
 						else
 						{
-							bool flag4 = this.nums > 40;
-							if (flag4)
+							if (this.nums > 40)
 							{
-								bool flag5 = this.updatestatus;
-								if (flag5)
+								if (this.updatestatus)
 								{
-									bool flag6 = this.finishstatus;
-									if (flag6)
+									if (this.finishstatus)
 									{
 										this.timer1.Enabled = false;
 										this.Setprocess(100);
@@ -302,8 +287,7 @@ namespace ralvivanupdate
 
 		public void Setprocess(int step)
 		{
-			bool flag = step > 100;
-			if (flag)
+			if (step > 100)
 			{
 				step = 100;
 			}
@@ -314,26 +298,23 @@ namespace ralvivanupdate
 
 		private void panel1_MouseDown(object sender, MouseEventArgs e)
 		{
-			bool flag = e.Button == MouseButtons.Left;
-			if (flag)
+			if (e.Button == MouseButtons.Left)
 			{
-				bool flag2 = base.WindowState == FormWindowState.Maximized;
-				if (!flag2)
+				if (base.WindowState != FormWindowState.Maximized)
 				{
 					WelcomeFormtt.ReleaseCapture();
-					WelcomeFormtt.SendMessage(base.Handle, 274, 61458, 0);
+					WelcomeFormtt.SendMessage(base.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
 				}
 			}
 		}
 
 		private void dorderixButtonStart_Click(object sender, EventArgs e)
 		{
-			string text = Path.Combine(Application.StartupPath, "RalviVan.exe");
-			bool flag = File.Exists(text);
-			if (flag)
+			string path = Path.Combine(Application.StartupPath, "RalviVan.exe");
+			if (File.Exists(path))
 			{
 				base.Close();
-				Process.Start(text);
+				Process.Start(path);
 			}
 		}
 
@@ -358,12 +339,10 @@ namespace ralvivanupdate
 			try
 			{
 				Process[] processes = Process.GetProcesses();
-				Process[] array = processes;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < processes.Length; i++)
 				{
-					Process process = array[i];
-					bool flag = process.ProcessName.Equals("new", StringComparison.CurrentCultureIgnoreCase);
-					if (flag)
+					Process process = processes[i];
+					if (process.ProcessName.Equals("new", StringComparison.CurrentCultureIgnoreCase))
 					{
 						process.Kill();
 						break;
@@ -377,49 +356,45 @@ namespace ralvivanupdate
 
 		public void init()
 		{
-			string text = DataInfoManager.IniReadValueentry("updateinfo", "version");
-			string text2 = DataInfoManager.IniReadValueentry("updateinfo", "desc");
-			List<Label> list = new List<Label>();
-			list.Add(this.labeltips1);
-			list.Add(this.labeltips2);
-			list.Add(this.labeltips3);
-			bool flag = !string.IsNullOrEmpty(text);
-			if (flag)
+			string version = DataInfoManager.IniReadValueentry("updateinfo", "version");
+			string desc = DataInfoManager.IniReadValueentry("updateinfo", "desc");
+			List<Label> desclist = new List<Label>();
+			desclist.Add(this.labeltips1);
+			desclist.Add(this.labeltips2);
+			desclist.Add(this.labeltips3);
+			if (!string.IsNullOrEmpty(version))
 			{
-				this.labelcurrent.Text += text;
+				this.labelcurrent.Text += version;
 			}
-			bool flag2 = !string.IsNullOrEmpty(text2);
-			if (flag2)
+			if (!string.IsNullOrEmpty(desc))
 			{
-				string[] array = text2.Split(new string[]
+				string[] descs = desc.Split(new string[]
 				{
 					"-"
 				}, StringSplitOptions.None);
-				bool flag3 = array.Length == 2;
-				if (flag3)
+				if (descs.Length == 2)
 				{
-					string[] array2;
-					bool flag4 = LanguageResx.GetLanguage() == LanguageResx.Language.CN;
-					if (flag4)
+					string[] descarr;
+					if (LanguageResx.GetLanguage() == LanguageResx.Language.CN)
 					{
-						array2 = array[0].Split(new string[]
+						descarr = descs[0].Split(new string[]
 						{
 							"\\\\n"
 						}, StringSplitOptions.None);
 					}
 					else
 					{
-						array2 = array[1].Split(new string[]
+						descarr = descs[1].Split(new string[]
 						{
 							"\\\\n"
 						}, StringSplitOptions.None);
 					}
-					int num = Math.Min(array2.Length, list.Count);
-					for (int i = 0; i < num; i++)
+					int arrlength = Math.Min(descarr.Length, desclist.Count);
+					for (int i = 0; i < arrlength; i++)
 					{
-						list[i].Visible = true;
-						list[i].Text = array2[i].Replace("\\\\|", " ");
-						list[i].Location = new Point((this.Width - list[i].Width) / 2, list[i].Location.Y);
+						desclist[i].Visible = true;
+						desclist[i].Text = descarr[i].Replace("\\\\|", " ");
+						desclist[i].Location = new Point((this.Width - desclist[i].Width) / 2, desclist[i].Location.Y);
 					}
 				}
 			}
@@ -427,8 +402,7 @@ namespace ralvivanupdate
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
