@@ -12,10 +12,8 @@ namespace RalviVan
     {
         public static bool SendServerLog(UploadParameterType MSG)
         {
-            bool flag = false;
             MSG.Url = "https://" + ServerMsg.SERVER + "/log/upload";
-            flag = ThreadManager.AddServeceRequest(MSG);
-            return flag;
+            return ThreadManager.AddServeceRequest(MSG);
         }
 
         /// <summary>
@@ -37,8 +35,7 @@ namespace RalviVan
             msg.seterrorcode(errcod);
             msg.seterrmsg(errmsg);
             msg.MakeMD5Code();
-            UploadParameterType uploadParamMsg = new UploadParameterType();
-            uploadParamMsg = msg.GetuploadParam();
+            UploadParameterType uploadParamMsg = msg.GetuploadParam();
             if (!string.IsNullOrEmpty(filepath) && (filestream != null))
             {
                 uploadParamMsg.FileNameValue = filepath;
@@ -50,7 +47,6 @@ namespace RalviVan
 
         public static void GetNewVersionMsg()
         {
-            bool flag = false;
             try
             {
                 if (string.IsNullOrEmpty(ServerMsg.MAC))
@@ -64,8 +60,7 @@ namespace RalviVan
                 msg.setMSGType(0x68);
                 msg.MakeMD5Code();
                 NewversionInfo VersionMsg = new NewversionInfo();
-                flag = Getnewversioninfo(msg, ref VersionMsg);
-                if (flag)
+                if (Getnewversioninfo(msg, ref VersionMsg))
                 {
                     UpdateClass.m_NewversionInfo = VersionMsg;
                 }
@@ -78,57 +73,53 @@ namespace RalviVan
 
         public static bool Getnewversioninfo(BaseoneMsg MSG, ref NewversionInfo newVersion)
         {
-            bool flag = false;
             string PostURLString = "https://" + ServerMsg.SERVER + "/gateway/api";
             string PostData = MSG.GetVersionParam();
-            byte[] buffer = new byte[0x400];
             byte[] postData = Encoding.UTF8.GetBytes(PostData);
-            string str3 = "";
+            string response = "";
             try
             {
                 HttpWebRequest request = WebRequest.Create(PostURLString) as HttpWebRequest;
                 request.Method = "POST";
                 request.ContentLength = postData.Length;
-                request.Timeout = 0x2710;
+                request.Timeout = 10000;
                 request.ContentType = "application/json";
                 Stream writeStream = request.GetRequestStream();
                 writeStream.Write(postData, 0, postData.Length);
                 writeStream.Close();
-                str3 = HttpUtility.HttpRequest(request, null);
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "最新版本程序版本信息" + str3.ToString(), false, "business");
-                string code = ParseManager.ParseKeyValue("code", str3, false);
+                response = HttpUtility.HttpRequest(request, null);
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "最新版本程序版本信息" + response, false, "business");
+                string code = ParseManager.ParseKeyValue("code", response, false);
                 if (!string.IsNullOrEmpty(code))
                 {
                     if (code == "200")
                     {
-                        newVersion.m_Version = ParseManager.ParseKeyValue("versionCode", str3, false).Replace("\"", "");
-                        newVersion.m_versionDesc = ParseManager.ParseKeyValue("versionDesc", str3, false).Replace("\"", "");
-                        newVersion.m_MD5 = ParseManager.ParseKeyValue("firmwareMd5", str3, false).Replace("\"", "");
-                        newVersion.m_Downurl = ParseManager.ParseKeyValue("firmwareUrl", str3, false).Replace("\"", "");
-                        string firmsize = ParseManager.ParseKeyValue("firmwareSize", str3, false).Replace("\"", "");
+                        newVersion.m_Version = ParseManager.ParseKeyValue("versionCode", response, false).Replace("\"", "");
+                        newVersion.m_versionDesc = ParseManager.ParseKeyValue("versionDesc", response, false).Replace("\"", "");
+                        newVersion.m_MD5 = ParseManager.ParseKeyValue("firmwareMd5", response, false).Replace("\"", "");
+                        newVersion.m_Downurl = ParseManager.ParseKeyValue("firmwareUrl", response, false).Replace("\"", "");
+                        string firmsize = ParseManager.ParseKeyValue("firmwareSize", response, false).Replace("\"", "");
                         newVersion.firmwareSize = double.Parse(firmsize);
                         UpdateClass.IniWriteValue("updateinfo", "version", newVersion.m_Version);
                         UpdateClass.IniWriteValue("updateinfo", "desc", newVersion.m_versionDesc);
                         UpdateClass.IniWriteValue("updateinfo", "file", newVersion.m_MD5);
-                        flag = true;
-                        return flag;
+                        return true;
                     }
                     else if (code == "401")
                     {
                         newVersion.m_Version = update.GetCurrentVersion();
                         UpdateClass.IniWriteValue("updateinfo", "version", newVersion.m_Version);
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "赋值" + newVersion.m_Version, false, "business");
-                        flag = true;
-                        return flag;
+                        return true;
                     }
                 }
             }
             catch (Exception ex)
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Error, ex.Message, false, "business");
-                return flag;
+                return false;
             }
-            return flag;
+            return false;
         }
 
         public struct ExceptionMsg
@@ -237,49 +228,49 @@ namespace RalviVan
             {
                 this.p = new RequestManager.PARAMS();
                 this.p.AddParam("sourceType", this.sourceType.ToString());
-                this.p.AddParam("sourceModel", this.sourceModel.ToString());
-                this.p.AddParam("sourceVersion", this.sourceVersion.ToString());
-                this.p.AddParam("sourceId", this.sourceId.ToString());
-                this.p.AddParam("sessionId", this.sessionId.ToString());
+                this.p.AddParam("sourceModel", this.sourceModel);
+                this.p.AddParam("sourceVersion", this.sourceVersion);
+                this.p.AddParam("sourceId", this.sourceId);
+                this.p.AddParam("sessionId", this.sessionId);
                 this.p.AddParam("msgType", this.msgType.ToString());
-                this.p.AddParam("msgId", this.msgId.ToString());
+                this.p.AddParam("msgId", this.msgId);
                 this.p.AddParam("secretVersion", this.secretVersion.ToString());
-                this.p.AddParam("accessToken", this.accessToken.ToString());
-                this.p.AddParam("contact", this.contact.ToString());
-                this.p.AddParam("sourceOsVersion", this.sourceOsVersion.ToString());
-                this.p.AddParam("logType", this.logType.ToString());
-                this.p.AddParam("sysModel", this.sysModel.ToString());
-                this.p.AddParam("envInfo", this.envInfo.ToString());
+                this.p.AddParam("accessToken", this.accessToken);
+                this.p.AddParam("contact", this.contact);
+                this.p.AddParam("sourceOsVersion", this.sourceOsVersion);
+                this.p.AddParam("logType", this.logType);
+                this.p.AddParam("sysModel", this.sysModel);
+                this.p.AddParam("envInfo", this.envInfo);
                 this.p.AddParam("errorCode", this.errorCode.ToString());
-                this.p.AddParam("errorMsg", this.errorMsg.ToString());
-                this.p.AddParam("checkId", this.checkId.ToString());
-                this.p.AddParam("deviceModel", this.deviceModel.ToString());
-                this.p.AddParam("deviceVersion", this.deviceVersion.ToString());
+                this.p.AddParam("errorMsg", this.errorMsg);
+                this.p.AddParam("checkId", this.checkId);
+                this.p.AddParam("deviceModel", this.deviceModel);
+                this.p.AddParam("deviceVersion", this.deviceVersion);
                 return this.p;
             }
 
             public UploadParameterType GetuploadParam()
             {
                 this.sendparam = new UploadParameterType();
-                this.sendparam.PostParameters.Add("accessToken", this.accessToken.ToString());
-                this.sendparam.PostParameters.Add("msgId", this.msgId.ToString());
+                this.sendparam.PostParameters.Add("accessToken", this.accessToken);
+                this.sendparam.PostParameters.Add("msgId", this.msgId);
                 this.sendparam.PostParameters.Add("msgType", this.msgType.ToString());
                 this.sendparam.PostParameters.Add("secretVersion", this.secretVersion.ToString());
-                this.sendparam.PostParameters.Add("sourceId", this.sourceId.ToString());
-                this.sendparam.PostParameters.Add("sourceModel", this.sourceModel.ToString());
+                this.sendparam.PostParameters.Add("sourceId", this.sourceId);
+                this.sendparam.PostParameters.Add("sourceModel", this.sourceModel);
                 this.sendparam.PostParameters.Add("sourceType", this.sourceType.ToString());
-                this.sendparam.PostParameters.Add("sourceVersion", this.sourceVersion.ToString());
-                this.sendparam.PostParameters.Add("sessionId", this.sessionId.ToString());
-                this.sendparam.PostParameters.Add("contact", this.contact.ToString());
-                this.sendparam.PostParameters.Add("sourceOsVersion", this.sourceOsVersion.ToString());
-                this.sendparam.PostParameters.Add("logType", this.logType.ToString());
-                this.sendparam.PostParameters.Add("sysModel", this.sysModel.ToString());
-                this.sendparam.PostParameters.Add("envInfo", this.envInfo.ToString());
+                this.sendparam.PostParameters.Add("sourceVersion", this.sourceVersion);
+                this.sendparam.PostParameters.Add("sessionId", this.sessionId);
+                this.sendparam.PostParameters.Add("contact", this.contact);
+                this.sendparam.PostParameters.Add("sourceOsVersion", this.sourceOsVersion);
+                this.sendparam.PostParameters.Add("logType", this.logType);
+                this.sendparam.PostParameters.Add("sysModel", this.sysModel);
+                this.sendparam.PostParameters.Add("envInfo", this.envInfo);
                 this.sendparam.PostParameters.Add("errorCode", this.errorCode.ToString());
-                this.sendparam.PostParameters.Add("errorMsg", this.errorMsg.ToString());
-                this.sendparam.PostParameters.Add("checkId", this.checkId.ToString());
-                this.sendparam.PostParameters.Add("deviceModel", this.deviceModel.ToString());
-                this.sendparam.PostParameters.Add("deviceVersion", this.deviceVersion.ToString());
+                this.sendparam.PostParameters.Add("errorMsg", this.errorMsg);
+                this.sendparam.PostParameters.Add("checkId", this.checkId);
+                this.sendparam.PostParameters.Add("deviceModel", this.deviceModel);
+                this.sendparam.PostParameters.Add("deviceVersion", this.deviceVersion);
                 return this.sendparam;
             }
 
@@ -305,7 +296,7 @@ namespace RalviVan
                 if (((((this.sourceType != 0) && !string.IsNullOrEmpty(this.sourceId)) && (this.msgType != 0)) && !string.IsNullOrEmpty(this.msgId)) && !string.IsNullOrEmpty(ServerMsg.SECRET))
                 {
                     MD5 md5 = new MD5CryptoServiceProvider();
-                    byte[] hash = md5.ComputeHash(Encoding.Default.GetBytes(string.Concat(new object[] { this.sourceType, this.sourceId, this.msgType, this.msgId, ServerMsg.SECRET })));
+                    byte[] hash = md5.ComputeHash(Encoding.Default.GetBytes(string.Concat(this.sourceType, this.sourceId, this.msgType, this.msgId, ServerMsg.SECRET)));
                     this.StrMD5 = "";
                     for (int i = 0; i < hash.Length; i++)
                     {
@@ -428,85 +419,85 @@ namespace RalviVan
             {
                 this.head = new PARAMS();
                 this.head.AddParam("sourceType", this.sourceType.ToString());
-                this.head.AddParam("sourceModel", this.sourceModel.ToString());
-                this.head.AddParam("sourceVersion", this.sourceVersion.ToString());
-                this.head.AddParam("sourceId", this.sourceId.ToString());
-                this.head.AddParam("sessionId", this.sessionId.ToString());
+                this.head.AddParam("sourceModel", this.sourceModel);
+                this.head.AddParam("sourceVersion", this.sourceVersion);
+                this.head.AddParam("sourceId", this.sourceId);
+                this.head.AddParam("sessionId", this.sessionId);
                 this.head.AddParam("msgType", this.msgType.ToString());
-                this.head.AddParam("msgId", this.msgId.ToString());
+                this.head.AddParam("msgId", this.msgId);
                 this.head.AddParam("secretVersion", this.secretVersion.ToString());
-                this.head.AddParam("accessToken", this.accessToken.ToString());
+                this.head.AddParam("accessToken", this.accessToken);
                 this.body = new PARAMS();
                 this.body.AddParam("deviceSn", ServerMsg.DEVICESN);
                 return ("{\"head\":" + this.head.getStringBody_Getserver() + ",\"body\":" + this.body.getStringBody() + "}");
             }
 
-            public string GethabitParam(string logintimes, string spacetiems)
+            public string GethabitParam(string logintimes, string spacetimes)
             {
                 this.head = new PARAMS();
                 this.head.AddParam("sourceType", this.sourceType.ToString());
-                this.head.AddParam("sourceModel", this.sourceModel.ToString());
-                this.head.AddParam("sourceVersion", this.sourceVersion.ToString());
-                this.head.AddParam("sourceId", this.sourceId.ToString());
-                this.head.AddParam("sessionId", this.sessionId.ToString());
+                this.head.AddParam("sourceModel", this.sourceModel);
+                this.head.AddParam("sourceVersion", this.sourceVersion);
+                this.head.AddParam("sourceId", this.sourceId);
+                this.head.AddParam("sessionId", this.sessionId);
                 this.head.AddParam("msgType", this.msgType.ToString());
-                this.head.AddParam("msgId", this.msgId.ToString());
+                this.head.AddParam("msgId", this.msgId);
                 this.head.AddParam("secretVersion", this.secretVersion.ToString());
-                this.head.AddParam("accessToken", this.accessToken.ToString());
-                string yesterday = DateTime.Now.ToString("yyyy-MM-dd");
-                string str2 = "\"body\":{\"collectTime\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"index\":[{\"key\":\"pcOpenTimes\",\"value\":" + logintimes + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"pcSharedSpaceClickTimes\",\"value\":" + spacetiems + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"}]}";
-                return ("{\"head\":" + this.head.getStringBody_Getserver() + "," + str2 + "}");
+                this.head.AddParam("accessToken", this.accessToken);
+                string today = DateTime.Now.ToString("yyyy-MM-dd");
+                string body = "\"body\":{\"collectTime\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"index\":[{\"key\":\"pcOpenTimes\",\"value\":" + logintimes + ",\"date\":\"" + today + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"pcSharedSpaceClickTimes\",\"value\":" + spacetimes + ",\"date\":\"" + today + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"}]}";
+                return ("{\"head\":" + this.head.getStringBody_Getserver() + "," + body + "}");
             }
 
             public string GettotalParam(string[] arr, string responstime)
             {
                 this.head = new PARAMS();
                 this.head.AddParam("sourceType", this.sourceType.ToString());
-                this.head.AddParam("sourceModel", this.sourceModel.ToString());
-                this.head.AddParam("sourceVersion", this.sourceVersion.ToString());
-                this.head.AddParam("sourceId", this.sourceId.ToString());
-                this.head.AddParam("sessionId", this.sessionId.ToString());
+                this.head.AddParam("sourceModel", this.sourceModel);
+                this.head.AddParam("sourceVersion", this.sourceVersion);
+                this.head.AddParam("sourceId", this.sourceId);
+                this.head.AddParam("sessionId", this.sessionId);
                 this.head.AddParam("msgType", this.msgType.ToString());
-                this.head.AddParam("msgId", this.msgId.ToString());
+                this.head.AddParam("msgId", this.msgId);
                 this.head.AddParam("secretVersion", this.secretVersion.ToString());
-                this.head.AddParam("accessToken", this.accessToken.ToString());
+                this.head.AddParam("accessToken", this.accessToken);
                 string yesterday = DateTime.Now.AddDays(-1.0).ToString("yyyy-MM-dd");
-                string str2 = "";
+                string body = "";
                 if (arr.Length == 11)
                 {
-                    str2 = "\"body\":{\"collectTime\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"index\":[{\"key\":\"loginCount\",\"value\":" + arr[0] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"tutkCount\",\"value\":" + arr[1] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"orbwebCount\",\"value\":" + arr[2] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"baseoneCount\",\"value\":" + arr[3] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"localCount\",\"value\":" + arr[4] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"tutkSuccessCount\",\"value\":" + arr[5] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"orbwebSuccessCount\",\"value\":" + arr[6] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"baseoneSuccessCount\",\"value\":" + arr[7] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"localSuccessCount\",\"value\":" + arr[8] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"responseTime\",\"value\":" + responstime + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"}]}";
+                    body = "\"body\":{\"collectTime\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"index\":[{\"key\":\"loginCount\",\"value\":" + arr[0] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"tutkCount\",\"value\":" + arr[1] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"orbwebCount\",\"value\":" + arr[2] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"baseoneCount\",\"value\":" + arr[3] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"localCount\",\"value\":" + arr[4] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"tutkSuccessCount\",\"value\":" + arr[5] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"orbwebSuccessCount\",\"value\":" + arr[6] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"baseoneSuccessCount\",\"value\":" + arr[7] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"localSuccessCount\",\"value\":" + arr[8] + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"},{\"key\":\"responseTime\",\"value\":" + responstime + ",\"date\":\"" + yesterday + "\",\"deviceSn\":\"" + ServerMsg.DEVICESN + "\"}]}";
                 }
-                return ("{\"head\":" + this.head.getStringBody_Getserver() + "," + str2 + "}");
+                return ("{\"head\":" + this.head.getStringBody_Getserver() + "," + body + "}");
             }
 
             public string GetLocalParam()
             {
                 this.head = new PARAMS();
                 this.head.AddParam("sourceType", this.sourceType.ToString());
-                this.head.AddParam("sourceModel", this.sourceModel.ToString());
-                this.head.AddParam("sourceVersion", this.sourceVersion.ToString());
-                this.head.AddParam("sourceId", this.sourceId.ToString());
-                this.head.AddParam("sessionId", this.sessionId.ToString());
+                this.head.AddParam("sourceModel", this.sourceModel);
+                this.head.AddParam("sourceVersion", this.sourceVersion);
+                this.head.AddParam("sourceId", this.sourceId);
+                this.head.AddParam("sessionId", this.sessionId);
                 this.head.AddParam("msgType", this.msgType.ToString());
-                this.head.AddParam("msgId", this.msgId.ToString());
+                this.head.AddParam("msgId", this.msgId);
                 this.head.AddParam("secretVersion", this.secretVersion.ToString());
-                this.head.AddParam("accessToken", this.accessToken.ToString());
-                string str = "\"body\":{}";
-                return ("{\"head\":" + this.head.getStringBody_Getserver() + "," + str + "}");
+                this.head.AddParam("accessToken", this.accessToken);
+                string body = "\"body\":{}";
+                return ("{\"head\":" + this.head.getStringBody_Getserver() + "," + body + "}");
             }
 
             public string GetVersionParam()
             {
                 this.head = new PARAMS();
                 this.head.AddParam("sourceType", this.sourceType.ToString());
-                this.head.AddParam("sourceModel", this.sourceModel.ToString());
-                this.head.AddParam("sourceVersion", this.sourceVersion.ToString());
-                this.head.AddParam("sourceId", this.sourceId.ToString());
-                this.head.AddParam("sessionId", this.sessionId.ToString());
+                this.head.AddParam("sourceModel", this.sourceModel);
+                this.head.AddParam("sourceVersion", this.sourceVersion);
+                this.head.AddParam("sourceId", this.sourceId);
+                this.head.AddParam("sessionId", this.sessionId);
                 this.head.AddParam("msgType", this.msgType.ToString());
-                this.head.AddParam("msgId", this.msgId.ToString());
+                this.head.AddParam("msgId", this.msgId);
                 this.head.AddParam("secretVersion", this.secretVersion.ToString());
-                this.head.AddParam("accessToken", this.accessToken.ToString());
+                this.head.AddParam("accessToken", this.accessToken);
                 this.body = new PARAMS();
                 this.body.AddParam("firmwareCode", "com.tortanix.ralvivan");
                 return ("{\"head\":" + this.head.getStringBody_Getserver() + ",\"body\":" + this.body.getStringBody() + "}");
@@ -515,25 +506,25 @@ namespace RalviVan
             public UploadParameterType GetuploadParam()
             {
                 this.sendparam = new UploadParameterType();
-                this.sendparam.PostParameters.Add("accessToken", this.accessToken.ToString());
-                this.sendparam.PostParameters.Add("msgId", this.msgId.ToString());
+                this.sendparam.PostParameters.Add("accessToken", this.accessToken);
+                this.sendparam.PostParameters.Add("msgId", this.msgId);
                 this.sendparam.PostParameters.Add("msgType", this.msgType.ToString());
                 this.sendparam.PostParameters.Add("secretVersion", this.secretVersion.ToString());
-                this.sendparam.PostParameters.Add("sourceId", this.sourceId.ToString());
-                this.sendparam.PostParameters.Add("sourceModel", this.sourceModel.ToString());
+                this.sendparam.PostParameters.Add("sourceId", this.sourceId);
+                this.sendparam.PostParameters.Add("sourceModel", this.sourceModel);
                 this.sendparam.PostParameters.Add("sourceType", this.sourceType.ToString());
-                this.sendparam.PostParameters.Add("sourceVersion", this.sourceVersion.ToString());
-                this.sendparam.PostParameters.Add("sessionId", this.sessionId.ToString());
-                this.sendparam.PostParameters.Add("contact", this.contact.ToString());
-                this.sendparam.PostParameters.Add("sourceOsVersion", this.sourceOsVersion.ToString());
-                this.sendparam.PostParameters.Add("logType", this.logType.ToString());
-                this.sendparam.PostParameters.Add("sysModel", this.sysModel.ToString());
-                this.sendparam.PostParameters.Add("envInfo", this.envInfo.ToString());
+                this.sendparam.PostParameters.Add("sourceVersion", this.sourceVersion);
+                this.sendparam.PostParameters.Add("sessionId", this.sessionId);
+                this.sendparam.PostParameters.Add("contact", this.contact);
+                this.sendparam.PostParameters.Add("sourceOsVersion", this.sourceOsVersion);
+                this.sendparam.PostParameters.Add("logType", this.logType);
+                this.sendparam.PostParameters.Add("sysModel", this.sysModel);
+                this.sendparam.PostParameters.Add("envInfo", this.envInfo);
                 this.sendparam.PostParameters.Add("errorCode", this.errorCode.ToString());
-                this.sendparam.PostParameters.Add("errorMsg", this.errorMsg.ToString());
-                this.sendparam.PostParameters.Add("checkId", this.checkId.ToString());
-                this.sendparam.PostParameters.Add("deviceModel", this.deviceModel.ToString());
-                this.sendparam.PostParameters.Add("deviceVersion", this.deviceVersion.ToString());
+                this.sendparam.PostParameters.Add("errorMsg", this.errorMsg);
+                this.sendparam.PostParameters.Add("checkId", this.checkId);
+                this.sendparam.PostParameters.Add("deviceModel", this.deviceModel);
+                this.sendparam.PostParameters.Add("deviceVersion", this.deviceVersion);
                 return this.sendparam;
             }
 
@@ -559,7 +550,7 @@ namespace RalviVan
                 if (((((this.sourceType != 0) && !string.IsNullOrEmpty(this.sourceId)) && (this.msgType != 0)) && !string.IsNullOrEmpty(this.msgId)) && !string.IsNullOrEmpty(ServerMsg.SECRET))
                 {
                     MD5 md5 = new MD5CryptoServiceProvider();
-                    byte[] hash = md5.ComputeHash(Encoding.Default.GetBytes(string.Concat(new object[] { this.sourceType, this.sourceId, this.msgType, this.msgId, ServerMsg.SECRET })));
+                    byte[] hash = md5.ComputeHash(Encoding.Default.GetBytes(string.Concat(this.sourceType, this.sourceId, this.msgType, this.msgId, ServerMsg.SECRET)));
                     this.StrMD5 = "";
                     for (int i = 0; i < hash.Length; i++)
                     {

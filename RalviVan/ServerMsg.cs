@@ -80,7 +80,6 @@ namespace RalviVan
             string getVersion = "无";
             try
             {
-                string temp = string.Empty;
                 ManagementClass mClass = new ManagementClass(WindowsAPIType.Win32_ComputerSystemProduct.ToString());
                 ManagementObjectCollection moc = mClass.GetInstances();
                 // Only the first instance is read.
@@ -177,7 +176,7 @@ namespace RalviVan
 
                 return filename;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return "";
             }
@@ -187,7 +186,7 @@ namespace RalviVan
 
 
 
-        #region MyRegion
+        #region 获取系统信息
         //获取操作系统
         public static string GetOS_Version()
         {
@@ -195,7 +194,6 @@ namespace RalviVan
             string getOSVersion = "Windows 10";
             try
             {
-                string temp = string.Empty;
                 ManagementClass mClass = new ManagementClass(WindowsAPIType.Win32_OperatingSystem.ToString());
                 ManagementObjectCollection moc = mClass.GetInstances();
                 foreach (ManagementObject mo in moc)
@@ -238,7 +236,7 @@ namespace RalviVan
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return macs;
@@ -303,7 +301,7 @@ namespace RalviVan
                 // 32.
                 return Int32.Parse(temp);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return 32;
             }

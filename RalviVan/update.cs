@@ -40,9 +40,9 @@ namespace RalviVan
             try
             {
                 Version ver = new Version(Application.ProductVersion);
-                int major = int.Parse(ver.Major.ToString());
-                int minor = int.Parse(ver.Minor.ToString());
-                int build = int.Parse(ver.Build.ToString());
+                int major = ver.Major;
+                int minor = ver.Minor;
+                int build = ver.Build;
                 string[] newver = newversion.Split('.');
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "服务器版本号" + newversion, false, "business");
                 if (newver.Length == 3)
@@ -79,7 +79,7 @@ namespace RalviVan
             UpdateClass.GetNewversionMsg();
             while (true)
             {
-                RalviVan.NewversionInfo newinfo = UpdateClass.m_NewversionInfo;
+                NewversionInfo newinfo = UpdateClass.m_NewversionInfo;
                 if (newinfo != null && !string.IsNullOrEmpty(newinfo.m_Version))
                 {
                     newestVersion = newinfo.m_Version;
@@ -290,7 +290,7 @@ namespace RalviVan
                     {
                         System.IO.Directory.CreateDirectory(dwnpath);
                     }
-                    int decode_size = 1048576 * 1;//; // 1Mb
+                    int decode_size = 1048576; // 1Mb
                     m_Mutexdownupdate.WaitOne();
                     isdowning = true;
                     m_Mutexdownupdate.ReleaseMutex();
@@ -314,8 +314,6 @@ namespace RalviVan
                     try
                     {
                         System.IO.Stream sm = req.GetResponse().GetResponseStream();
-                        System.IO.StreamReader sr = null;
-                        sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream());// output
 
                         Byte[] b = new Byte[decode_size];
                         int reallysize = 0;
@@ -357,9 +355,8 @@ namespace RalviVan
                         sm.Close();
                         canceldown = false;
                     }
-                    catch (System.Net.WebException error)//下载网络错误
+                    catch (System.Net.WebException)//下载网络错误
                     {
-                        System.Net.HttpWebResponse hwr = (System.Net.HttpWebResponse)error.Response;
                         downloadstatus = false;
                     }
                     finally
@@ -422,8 +419,7 @@ namespace RalviVan
             if (m_NewversionInfo != null && !string.IsNullOrEmpty(m_NewversionInfo.m_MD5) && System.IO.File.Exists(file1))
             { 
                 string md5 = GetMD5HashFromFile(file1);
-                string tempmd5= m_NewversionInfo.m_MD5;
-                if (md5 == tempmd5)
+                if (md5 == m_NewversionInfo.m_MD5)
                 {
                     return;
                 }
@@ -478,8 +474,7 @@ namespace RalviVan
                 if (System.IO.File.Exists(file1) && !isndown)
                 {
                     string md5 = GetMD5HashFromFile(file1);
-                    string tempmd5 = m_NewversionInfo.m_MD5;
-                    if (md5 == tempmd5)
+                    if (md5 == m_NewversionInfo.m_MD5)
                     {
                         retval = true;
                     }
@@ -504,8 +499,7 @@ namespace RalviVan
         public static bool Gettranlen(ref long tansLength)
         {
             tansLength = translen;
-            bool retval = downloadstatus;
-            return retval;
+            return downloadstatus;
         }
 
         public static void IniWriteValue(string Section, string Key, string Value)
