@@ -20,13 +20,13 @@ namespace RalviVan
         public static void uploadBuriedPointInfo()
         {
             // 开启新线程用于采集并记录埋点信息
-            System.Threading.Thread weblocationThread = new System.Threading.Thread(buriedpointThread);
+            System.Threading.Thread collectThread = new System.Threading.Thread(buriedpointThread);
 
             // Background so this thread never keeps the process alive after the main form closes;
             // the collection may be cut off mid-way on exit.
-            weblocationThread.IsBackground = true;
+            collectThread.IsBackground = true;
 
-            weblocationThread.Start();
+            collectThread.Start();
         }
 
         /// <summary>
@@ -146,11 +146,11 @@ namespace RalviVan
                     // Both sides are whole seconds from WinApi.GetTimeStamp. 604800 is 7 × 24 ×
                     // 3600; a value stored on day 0 at 1000 blocks updates until the stamp reaches
                     // 605800.
-                    int UploadTime = int.Parse(WinApi.GetTimeStamp());
+                    int currentTime = int.Parse(WinApi.GetTimeStamp());
                     // int.Parse throws on a non-numeric stored value; the catch below then logs it
                     // and the disk record is skipped for this launch.
                     int lastuploadtime = int.Parse(strUploadTime);
-                    if (UploadTime - lastuploadtime < 604800) // 一周
+                    if (currentTime - lastuploadtime < 604800) // 一周
                     {
                         needUpdateDeviceInfo = false;
                     }
@@ -167,13 +167,13 @@ namespace RalviVan
                         if (infos != null)
                         {
                             string deviceSN = devicesn;
-                            string deviceType = string.IsNullOrEmpty(infos[1]) ? "" : infos[1].ToString();
+                            string deviceType = string.IsNullOrEmpty(infos[1]) ? "" : infos[1];
                             // Sizes fall back to "0" and flags to "" so the log line keeps a fixed
                             // shape even when the device row was created without them.
-                            string totalsize = string.IsNullOrEmpty(infos[2]) ? "0" : infos[2].ToString();
-                            string usingsize = string.IsNullOrEmpty(infos[3]) ? "0" : infos[3].ToString();
-                            string isencrypt = string.IsNullOrEmpty(infos[4]) ? "" : infos[4].ToString();
-                            string isignoreguide = string.IsNullOrEmpty(infos[5]) ? "" : infos[5].ToString();
+                            string totalsize = string.IsNullOrEmpty(infos[2]) ? "0" : infos[2];
+                            string usingsize = string.IsNullOrEmpty(infos[3]) ? "0" : infos[3];
+                            string isencrypt = string.IsNullOrEmpty(infos[4]) ? "" : infos[4];
+                            string isignoreguide = string.IsNullOrEmpty(infos[5]) ? "" : infos[5];
 
                             // Stamped before logging, so a failure in building the message still
                             // stops the record for a week.
@@ -226,10 +226,10 @@ namespace RalviVan
                         // 86400 seconds is one day; stored 1000 means no log line until the
                         // current stamp reaches 87400. An empty stored time counts as 0, so it is
                         // always due.
-                        int UploadTime = int.Parse(WinApi.GetTimeStamp());
-                        int lastuploadtimems = string.IsNullOrEmpty(strtime[0]) ? 0 : int.Parse(strtime[0]);
+                        int currentTime = int.Parse(WinApi.GetTimeStamp());
+                        int lastuploadtime = string.IsNullOrEmpty(strtime[0]) ? 0 : int.Parse(strtime[0]);
                         // 两次上传时间间隔小于一天是无需重复上传使用信息
-                        if (UploadTime - lastuploadtimems < 86400)
+                        if (currentTime - lastuploadtime < 86400)
                         {
                             needUploadOpenTimes = false;
                         }

@@ -95,9 +95,8 @@ namespace RalviVan
         /// <returns></returns>
         public static List<string> GetBasicInfoFromDataBase()
         {
-            List<string> strResult = new List<string>();
             string strQuery = "select * from basicinfotable;";
-            strResult = m_db.ExecuteQueryAll(strQuery);
+            List<string> strResult = m_db.ExecuteQueryAll(strQuery);
             return strResult;
         }
         /// <summary>
@@ -139,13 +138,11 @@ namespace RalviVan
         /// <returns></returns>
         public static string QueryDeviceInfoTablebyDeviceSN(string strSN, string key)
         {
-            string result = "";
             // key is spliced in as a column name and must be a real column. ExecuteQuery is used
             // here and its result returned as is.
             string strQuery = "select " + key + " from deviceinfo where DeviceSN  = '" + EscapeSql(strSN) + "'";
             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, strQuery, false, "business");
-            result = m_db.ExecuteQuery(strQuery);
-            return result;
+            return m_db.ExecuteQuery(strQuery);
         }
         /// <summary>
         /// /根据DeviceSN查询并返回信息列表
@@ -153,9 +150,8 @@ namespace RalviVan
         /// <returns></returns>
         public static List<string> QueryDeviceInfoTablebyDeviceSN(string strSN)
         {
-            List<string> result = new List<string>();
             string strQuery = "select * from deviceinfo where DeviceSN  = '" + EscapeSql(strSN) + "'";
-            result = m_db.ExecuteQueryAll(strQuery);
+            List<string> result = m_db.ExecuteQueryAll(strQuery);
             return result;
         }
 
@@ -256,17 +252,15 @@ namespace RalviVan
 
         public static List<string> QueryUsingInfoTable(string key)
         {
-            List<string> result = new List<string>();
             string strQuery = "select " + key + " from usinginfotable";
-            result = m_db.ExecuteQueryAll(strQuery);
+            List<string> result = m_db.ExecuteQueryAll(strQuery);
             return result;
         }
 
         public static List<string> QueryUsingInfoTable()
         {
-            List<string> result = new List<string>();
             string strQuery = "select * from usinginfotable";
-            result = m_db.ExecuteQueryAll(strQuery);
+            List<string> result = m_db.ExecuteQueryAll(strQuery);
             return result;
         }
 

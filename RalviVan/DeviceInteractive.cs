@@ -83,7 +83,7 @@ namespace RalviVan
             // sent and the stored handle stays -1.
             if (m_DeviceHandle != -1)
             {
-                bool bOpenFlag = SetClientOpenFlag(m_DeviceHandle);
+                SetClientOpenFlag(m_DeviceHandle);
                 bFind = true;
             }
             return bFind;

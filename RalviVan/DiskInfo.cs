@@ -27,10 +27,7 @@ namespace RalviVan
 
             try
             {
-                int bdata_size = abyBufferLength;
-                byte[] databuff = new byte[bdata_size];
-
-                databuff = DataInfoManager.DeviceInter.GetFirstDeviceInfo();
+                byte[] databuff = DataInfoManager.DeviceInter.GetFirstDeviceInfo();
 
                 // A buffer shorter than DeviceInfo makes obj null, and the cast below then throws
                 // and is logged.
@@ -67,8 +64,7 @@ namespace RalviVan
                     return false;
                 }
 
-                int bdata_size = abyBufferLength;
-                byte[] databuff = new byte[bdata_size];
+                byte[] databuff = new byte[abyBufferLength];
 
                 ret = DataInfoManager.DeviceInter.GetPartInfo(ref databuff, -1);
                 if (!ret)
@@ -78,22 +74,21 @@ namespace RalviVan
 
                 object obj = DataInfoManager.BytesToStuct(databuff, typeof(DevPartInfo));
 
-                DevPartInfo info = new DevPartInfo();
-                info = (DevPartInfo)obj;
+                DevPartInfo info = (DevPartInfo)obj;
 
                 // Each size is a 64-bit sector count; for example 62914560 sectors / 2097152 =
                 // 30.0 GB.
-                long a1 = System.BitConverter.ToInt64(info.TotalSize, 0);
-                total = (double)a1 / (double)GBTosector;
+                long totalSectors = System.BitConverter.ToInt64(info.TotalSize, 0);
+                total = (double)totalSectors / GBTosector;
                 total = Math.Round(total, 1);
 
-                long a2 = System.BitConverter.ToInt64(info.UseSize, 0);
-                use = (double)a2 / (double)GBTosector;
+                long useSectors = System.BitConverter.ToInt64(info.UseSize, 0);
+                use = (double)useSectors / GBTosector;
                 use = Math.Round(use, 1);
 
                 // The raw sector counts are stored, not the rounded GB values.
-                Database.UpdateDeviceInfobyDeviceSN(strSN, "totalsize", a1);
-                Database.UpdateDeviceInfobyDeviceSN(strSN, "usingsize", a2);
+                Database.UpdateDeviceInfobyDeviceSN(strSN, "totalsize", totalSectors);
+                Database.UpdateDeviceInfobyDeviceSN(strSN, "usingsize", useSectors);
             }
             catch (Exception ex)
             {

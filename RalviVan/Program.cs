@@ -24,12 +24,12 @@ namespace RalviVan
             LanguageResx.SetDefaultLanguage();
                 try
             {
-                bool flag = false;
-                // The named mutex is shared across processes through the product name. flag is
-                // true only for the first instance.
-                Run = new Mutex(true, Application.ProductName, out flag);
+                bool createdNew = false;
+                // The named mutex is shared across processes through the product name. createdNew
+                // is true only for the first instance.
+                Run = new Mutex(true, Application.ProductName, out createdNew);
 
-                if (flag)
+                if (createdNew)
                 {
 
                     // The object stays in the static Run, so the named mutex lives as long as this
@@ -114,7 +114,7 @@ namespace RalviVan
                     DataInfoManager.lastexcptionspan = thistime;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }

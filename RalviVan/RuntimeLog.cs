@@ -123,11 +123,10 @@ namespace RalviVan
                 }
 
             }
-            catch (Exception xx)
+            catch (Exception)
             {
                 // Any failure stops the sweep silently. The remaining files are left for the next
                 // InitLog.
-                String str = xx.Message;
             }
 
         }
