@@ -142,10 +142,9 @@ namespace RalviVan
         private void HidePanel(object sender, EventArgs e)
         {
             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "收到隐藏事件", false, "business");
-            MethodInvoker method = new MethodInvoker(this.hidepanelcontrol);
             // The event may be raised off the UI thread, so the overlay change is posted to the
             // form's thread and the raiser does not wait for it.
-            base.BeginInvoke(method);
+            base.BeginInvoke(new MethodInvoker(this.hidepanelcontrol));
         }
 
         private void hidepanelcontrol()
@@ -363,8 +362,7 @@ namespace RalviVan
                 // BeginInvoke throws if the window handle does not exist yet or is already
                 // destroyed. The error is logged here, not passed back to the code that raised the
                 // event.
-                MethodInvoker method = new MethodInvoker(this.GetDevice);
-                base.BeginInvoke(method);
+                base.BeginInvoke(new MethodInvoker(this.GetDevice));
             }
             catch (Exception exception)
             {
@@ -377,8 +375,7 @@ namespace RalviVan
             try
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "收到掉盘事件", false, "business");
-                MethodInvoker method = new MethodInvoker(this.NoDevice);
-                base.BeginInvoke(method);
+                base.BeginInvoke(new MethodInvoker(this.NoDevice));
             }
             catch (Exception exception)
             {
@@ -389,11 +386,10 @@ namespace RalviVan
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Color color = this.m_headBackColor;
             // The strip covers x 0 to 200 from y 80 down, the column left of panel1 (placed at
             // 200, 80). It uses the current Height, so it still reaches the bottom after a resize.
             Rectangle rect = new Rectangle(0, 80, 200, base.Height);
-            using (Brush brush = new SolidBrush(color))
+            using (Brush brush = new SolidBrush(this.m_headBackColor))
             {
                 e.Graphics.FillRectangle(brush, rect);
             }
@@ -468,8 +464,7 @@ namespace RalviVan
         private void ShowPanel(object sender, EventArgs e)
         {
             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "收到显示事件", false, "business");
-            MethodInvoker method = new MethodInvoker(this.showpanelcontrol);
-            base.BeginInvoke(method);
+            base.BeginInvoke(new MethodInvoker(this.showpanelcontrol));
         }
 
         private void showpanelcontrol()

@@ -39,13 +39,13 @@ namespace RalviVan
             {
                 if (DataInfoManager.isChinese())
                 {
-                    string StributeName = LanguageResx.GetLanResx("SetPartTip13");
+                    string tipText = LanguageResx.GetLanResx("SetPartTip13");
                     // Must be exactly 34 characters: 17 on the first line, the character at index
                     // 17 replaced by the line break, and the last 16 on the second line.
-                    if (!string.IsNullOrEmpty(StributeName) && StributeName.Length == 34)
+                    if (!string.IsNullOrEmpty(tipText) && tipText.Length == 34)
                     {
-                        string strcontent = StributeName.Substring(0, 17) + "\n";
-                        string strcontent1 = StributeName.Substring(17 + 1);
+                        string strcontent = tipText.Substring(0, 17) + "\n";
+                        string strcontent1 = tipText.Substring(17 + 1);
 
                         Font font = new Font("Microsoft YaHei", 9.0f, System.Drawing.FontStyle.Regular,
                                       System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -63,23 +63,23 @@ namespace RalviVan
                         dorderixRichTextBox2.SelectionAlignment = HorizontalAlignment.Left;
                         // Counts lines as wrapped at the current width and font; the height is
                         // that count times font.Height.
-                        int num = dorderixRichTextBox2.GetLineFromCharIndex(dorderixRichTextBox2.Text.Length - 1) + 1;
+                        int lineCount = dorderixRichTextBox2.GetLineFromCharIndex(dorderixRichTextBox2.Text.Length - 1) + 1;
                         CSetLineSpace.SetLineSpace(dorderixRichTextBox2, 270);
-                        dorderixRichTextBox2.Height = num * font.Height;
+                        dorderixRichTextBox2.Height = lineCount * font.Height;
                         dorderixRichTextBox2.Width = 204;
                     }
                 }
                 else
                 {
-                    string StributeName = LanguageResx.GetLanResx("SetPartTip13");
+                    string tipText = LanguageResx.GetLanResx("SetPartTip13");
                     // Must be exactly 132 characters: lines of 37, 35, 33 and 24, with the
                     // characters at indexes 37, 73 and 107 replaced by line breaks.
-                    if (!string.IsNullOrEmpty(StributeName) && StributeName.Length == 132)
+                    if (!string.IsNullOrEmpty(tipText) && tipText.Length == 132)
                     {
-                        string strcontent = StributeName.Substring(0, 37) + "\n";
-                        string strcontent1 = StributeName.Substring(37 + 1, 35) + "\n";
-                        string strcontent2 = StributeName.Substring(37 + 1 + 35 + 1, 33) + "\n";
-                        string strcontent3 = StributeName.Substring(37 + 1 + 35 + 1 + 33 + 1);
+                        string strcontent = tipText.Substring(0, 37) + "\n";
+                        string strcontent1 = tipText.Substring(37 + 1, 35) + "\n";
+                        string strcontent2 = tipText.Substring(37 + 1 + 35 + 1, 33) + "\n";
+                        string strcontent3 = tipText.Substring(37 + 1 + 35 + 1 + 33 + 1);
 
                         Font font = new Font("Microsoft YaHei", 8.0f, System.Drawing.FontStyle.Regular,
                                       System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -92,9 +92,9 @@ namespace RalviVan
                         dorderixRichTextBox2.SelectionFont = font;
                         dorderixRichTextBox2.SelectionColor = textcolor;
                         dorderixRichTextBox2.SelectionAlignment = HorizontalAlignment.Left;
-                        int num = (dorderixRichTextBox2.GetLineFromCharIndex(dorderixRichTextBox2.Text.Length - 1) + 1);
+                        int lineCount = (dorderixRichTextBox2.GetLineFromCharIndex(dorderixRichTextBox2.Text.Length - 1) + 1);
                         CSetLineSpace.SetLineSpace(dorderixRichTextBox2, 220);
-                        dorderixRichTextBox2.Height = num * font.Height;
+                        dorderixRichTextBox2.Height = lineCount * font.Height;
                         dorderixRichTextBox2.Width = 222;
                     }
                 }

@@ -171,8 +171,7 @@ namespace RalviVan
 
         private void ModifyThread()
         {
-            MethodInvoker invoker = new MethodInvoker(this.ModifyPasswordEvent);
-            base.BeginInvoke(invoker);
+            base.BeginInvoke(new MethodInvoker(this.ModifyPasswordEvent));
         }
 
         private void ModifyPasswordEvent()
@@ -200,15 +199,14 @@ namespace RalviVan
                 if (this.isRightPsw)
                 {
                     this.isRightPsw = false;
-                    string text = this.dorderixPassWord2.GetText();
-                    string text2 = this.dorderixPassWord3.GetText();
-                    if (text == text2)
+                    string newPassword = this.dorderixPassWord2.GetText();
+                    string confirmPassword = this.dorderixPassWord3.GetText();
+                    if (newPassword == confirmPassword)
                     {
                         this.btSave.Enabled = true;
                         // The new password is applied only after the old one verified and both new
                         // entries match exactly.
-                        bool flag = Encrypt.changePsw(text, -1);
-                        if (flag)
+                        if (Encrypt.changePsw(newPassword, -1))
                         {
                             // Cleared before changePswSuccess is raised, so the host gets the page
                             // back empty.
@@ -318,7 +316,7 @@ namespace RalviVan
             if (!DataInfoManager.isChinese())
             {
                 // Outside Chinese, the note sits directly above Cancel: 448 - 21 = 427.
-                this.dorderixLabel1.Location = new System.Drawing.Point(this.dorderixLabel1.Location.X, this.btCancel.Location.Y - ((Control)this.dorderixLabel1).Height);
+                this.dorderixLabel1.Location = new System.Drawing.Point(this.dorderixLabel1.Location.X, this.btCancel.Location.Y - this.dorderixLabel1.Height);
             }
         }
 
