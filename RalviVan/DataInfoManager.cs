@@ -48,9 +48,9 @@ namespace RalviVan
         /// </summary>
         public static int abyBufferLength = 64;
 
-        private static Thread m_isLinkthread;
+        private static Thread m_Linkthread;
 
-        private static Thread m_isLoginoutthread;
+        private static Thread m_Loginoutthread;
 
         /// heartbeat parameter
         /// Heart beat delay time
@@ -234,11 +234,11 @@ namespace RalviVan
         {
             try
             {
-                m_isLinkthread = new Thread(new ThreadStart(GetDeviceLink));
+                m_Linkthread = new Thread(new ThreadStart(GetDeviceLink));
 
-                m_isLinkthread.IsBackground = true;
+                m_Linkthread.IsBackground = true;
 
-                m_isLinkthread.Start();
+                m_Linkthread.Start();
             }
             catch (Exception ex)
             {
@@ -250,11 +250,11 @@ namespace RalviVan
         {
             try
             {
-                m_isLoginoutthread = new Thread(new ThreadStart(GetDeviceLoginout));
+                m_Loginoutthread = new Thread(new ThreadStart(GetDeviceLoginout));
 
-                m_isLoginoutthread.IsBackground = true;
+                m_Loginoutthread.IsBackground = true;
 
-                m_isLoginoutthread.Start();
+                m_Loginoutthread.Start();
             }
             catch (Exception ex)
             {

@@ -461,7 +461,7 @@ namespace RalviVan
                 // Any exception while measuring is logged, and the height gathered so far is
                 // returned. The layout then uses a shorter text block instead of failing the
                 // paint.
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "" + "class [" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line:" + new System.Diagnostics.StackTrace(new System.Diagnostics.StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + ex.Message, false, "business");
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "class [" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line:" + new System.Diagnostics.StackTrace(new System.Diagnostics.StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + ex.Message, false, "business");
             }
 
             return nCurTextheight;
@@ -559,7 +559,7 @@ namespace RalviVan
             }
             catch (Exception ex)
             {
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "" + "class [" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line:" + new System.Diagnostics.StackTrace(new System.Diagnostics.StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + ex.Message, false, "business");
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "class [" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line:" + new System.Diagnostics.StackTrace(new System.Diagnostics.StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + ex.Message, false, "business");
             }
             return nCurTextheight;
         }
@@ -611,10 +611,9 @@ namespace RalviVan
             }
             if (fm != null)
             {
-                Point pMb = new Point(0, 0);
                 // A fixed offset in the parent's client coordinates, converted to screen
                 // coordinates below.
-                pMb = new Point(60, 198);
+                Point pMb = new Point(60, 198);
                 // Only the primary screen is checked. If the dialog's bottom-right corner would
                 // fall outside it, for example with the parent on another monitor, the dialog is
                 // centered on the screen instead.
@@ -656,8 +655,7 @@ namespace RalviVan
             MessageBoxForm.m_nTextMaxWidth = width;
             if (fm != null)
             {
-                Point pMb = new Point(0, 0);
-                pMb = new Point(60, 198);
+                Point pMb = new Point(60, 198);
                 Rectangle rectMb = Screen.PrimaryScreen.Bounds;
                 Point pMb1 = new Point(pMb.X + MessageBoxForm.Width, pMb.Y + MessageBoxForm.Height);
                 pMb1 = fm.PointToScreen(pMb1);
@@ -757,7 +755,7 @@ namespace RalviVan
             {
                 // A failure while showing is logged. The returned result then stays at its default
                 // of Cancel unless a button had already set it.
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "" + "class [" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line:" + new System.Diagnostics.StackTrace(new System.Diagnostics.StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + ex.Message, false, "business");
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "class [" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line:" + new System.Diagnostics.StackTrace(new System.Diagnostics.StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + ex.Message, false, "business");
             }
 
             return MessageBoxForm.GetMessageBoxResult();

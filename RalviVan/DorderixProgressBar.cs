@@ -84,13 +84,13 @@ namespace RalviVan
             get { return _barColorleft; }
             set { _barColorleft = value; this.Invalidate(); }
         }
-        Color _boredColor = ColorTranslator.FromHtml("#335EA8");
+        Color _borderColor = ColorTranslator.FromHtml("#335EA8");
         [System.ComponentModel.Category("边框颜色")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "#335EA8")]
-        public Color BoredColor
+        public Color BorderColor
         {
-            get { return _boredColor; }
-            set { _boredColor = value; this.Invalidate(); }
+            get { return _borderColor; }
+            set { _borderColor = value; this.Invalidate(); }
         }
         #endregion
 
@@ -125,7 +125,7 @@ namespace RalviVan
         {
             Brush fillbrush = new SolidBrush(_barColor);
             Brush forebrush = new SolidBrush(this.ForeColor);
-            Pen pen = new Pen(_boredColor);
+            Pen pen = new Pen(_borderColor);
             if (IsChangeColor)
             {
                 if (_isRoundRect)
@@ -146,9 +146,7 @@ namespace RalviVan
                     else
                     {
                         Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
-                        Brush lgb = new LinearGradientBrush(rect, _barColorleft, _barColor, LinearGradientMode.Horizontal);
                         FillRoundRectangle(graphics, forebrush, rect, Radius);
-                        lgb.Dispose();
                     }
                 }
                 else

@@ -171,17 +171,17 @@ namespace RalviVan
             // A pen of width 0 always draws one pixel wide.
             pen.Width = 0;
 
-            int Location2;
+            int barTop;
             // Maps value back to a bar top, clamped inside the control, e.g. value 35 on Height
             // 200 gives 70 - 21 = 49. BarRec.Height is from the previous paint and is 0 on the
             // first one.
-            Location2 = value * this.Height / 100 - BarRec.Height / 2;
-            if (Location2 < 0) Location2 = 0;
-            if (Location2 > this.Height - BarRec.Height) Location2 = this.Height - BarRec.Height;
+            barTop = value * this.Height / 100 - BarRec.Height / 2;
+            if (barTop < 0) barTop = 0;
+            if (barTop > this.Height - BarRec.Height) barTop = this.Height - BarRec.Height;
 
             Rectangle rectfill = new Rectangle(0, 0, this.Width, this.Height);
             g.FillRectangle(Brushes.White, rectfill);
-            BarRec = new Rectangle(new Point(0, Location2), new Size(this.Width, barHeight));
+            BarRec = new Rectangle(new Point(0, barTop), new Size(this.Width, barHeight));
             DrawRoundRectangle(g, pen, BarRec, 1);
             using (SolidBrush brush = new SolidBrush(barColor))
             {

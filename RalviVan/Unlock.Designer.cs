@@ -112,7 +112,7 @@ namespace RalviVan
             this.dorderixProgressBar1.BackColor = System.Drawing.Color.FromArgb(234, 235, 241);
             this.dorderixProgressBar1.BarColor = System.Drawing.Color.FromArgb(85, 168, 223);
             this.dorderixProgressBar1.BarColorLeft = System.Drawing.Color.Empty;
-            this.dorderixProgressBar1.BoredColor = System.Drawing.Color.FromArgb(234, 235, 241);
+            this.dorderixProgressBar1.BorderColor = System.Drawing.Color.FromArgb(234, 235, 241);
             this.dorderixProgressBar1.HideProgressText = false;
             this.dorderixProgressBar1.IsChangeColor = false;
             this.dorderixProgressBar1.IsRoundRect = false;

@@ -196,7 +196,7 @@ namespace RalviVan
             // dorderixProgressBar1
             this.dorderixProgressBar1.BackColor = System.Drawing.Color.FromArgb(234, 235, 241);
             this.dorderixProgressBar1.BarColor = System.Drawing.Color.FromArgb(85, 168, 223);
-            this.dorderixProgressBar1.BoredColor = System.Drawing.Color.FromArgb(234, 235, 241);
+            this.dorderixProgressBar1.BorderColor = System.Drawing.Color.FromArgb(234, 235, 241);
             this.dorderixProgressBar1.Location = new System.Drawing.Point(60, 350);
             this.dorderixProgressBar1.Name = "dorderixProgressBar1";
             this.dorderixProgressBar1.Size = new System.Drawing.Size(475, 7);
