@@ -97,13 +97,13 @@ namespace RalviVan
         {
             // The native call fills a caller-allocated buffer, so its length must match what
             // GetDeviceInfo writes.
-            byte[] abyBuffer1 = new byte[abyBufferLength];
-            Array.Clear(abyBuffer1, 0, abyBuffer1.Length);
+            byte[] abyBuffer = new byte[abyBufferLength];
+            Array.Clear(abyBuffer, 0, abyBuffer.Length);
             bool sign = false;
             try
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取pssd信息之前", false, "business");
-                sign = GetDeviceInfo(m_DeviceHandle, abyBuffer1);
+                sign = GetDeviceInfo(m_DeviceHandle, abyBuffer);
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取设备信息返回值" + sign.ToString(), false, "business");
             }
             catch (Exception e)
@@ -116,7 +116,7 @@ namespace RalviVan
             }
             // The buffer is returned even when GetDeviceInfo reported false. In that case it may
             // still be all zeros.
-            return abyBuffer1;
+            return abyBuffer;
         }
 
         /// <summary>
@@ -130,9 +130,9 @@ namespace RalviVan
             {
                 // The handle is read once, so the value in the log line is the same one sent in
                 // the heartbeat.
-                int m_iPhyDistNum = m_DeviceHandle;
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, m_iPhyDistNum.ToString() + "心跳1", false, "business");
-                bFlag = HeartBeat(m_iPhyDistNum);
+                int iPhyDistNum = m_DeviceHandle;
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, iPhyDistNum.ToString() + "心跳1", false, "business");
+                bFlag = HeartBeat(iPhyDistNum);
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "心跳2", false, "business");
             }
             catch (Exception e)
@@ -194,16 +194,16 @@ namespace RalviVan
             try
             {
                 
-                byte[] abyBuffer1 = new byte[64];
-                Array.Clear(abyBuffer1, 0, abyBuffer1.Length);
+                byte[] abyBuffer = new byte[64];
+                Array.Clear(abyBuffer, 0, abyBuffer.Length);
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取分区之前", false, "business");
                 // With the default partIndex, -1 is passed to the library unchanged.
-                bFlag = GetPartationInfo(m_DeviceHandle, partIndex, abyBuffer1);
+                bFlag = GetPartationInfo(m_DeviceHandle, partIndex, abyBuffer);
 
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取分区之后" + bFlag.ToString(), false, "business");
                 // The buffer is copied whether or not GetPartationInfo succeeded. A failed call
                 // leaves the 64 zeros from the cleared buffer in ar.
-                Array.Copy(abyBuffer1, 0, ar, 0, 64);
+                Array.Copy(abyBuffer, 0, ar, 0, 64);
                
 
             }
@@ -223,19 +223,19 @@ namespace RalviVan
         /// <returns>返回是否允许读写</returns>
         public bool GetPartationStatus()
         {
-            byte[] abyBuffer1 = new byte[abyBufferLength];
-            Array.Clear(abyBuffer1, 0, abyBuffer1.Length);
+            byte[] abyBuffer = new byte[abyBufferLength];
+            Array.Clear(abyBuffer, 0, abyBuffer.Length);
             bool bFlag = false;
             try
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取读写状态之前", false, "business");
-                bFlag = GetReadWriteStatus(m_DeviceHandle, abyBuffer1);
+                bFlag = GetReadWriteStatus(m_DeviceHandle, abyBuffer);
 
                 // The result is true only when the native call succeeds and the first status byte
                 // is non-zero. Any other byte content is ignored.
                 if (bFlag)
                 {
-                    bFlag = abyBuffer1[0] == 0 ? false : true;
+                    bFlag = abyBuffer[0] == 0 ? false : true;
                 }
 
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取读写状态之后" + bFlag.ToString(), false, "business");

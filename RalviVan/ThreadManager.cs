@@ -33,9 +33,9 @@ namespace RalviVan
                 //KOR 线程
                 public static void ServerMsgstart()
                 {
-                    Thread m_WorkThread = new Thread(new ThreadStart(WorkServerThread));
-                    m_WorkThread.IsBackground = true;
-                    m_WorkThread.Start();
+                    Thread workThread = new Thread(new ThreadStart(WorkServerThread));
+                    workThread.IsBackground = true;
+                    workThread.Start();
                 }
 
                 //与服务器通信
