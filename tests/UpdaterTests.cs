@@ -38,14 +38,19 @@ namespace RalviVan.Tests
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    // Shown by the window's own thread.
-                    warned |= open is DorderixMessageBox && open.Text == LanguageResx.GetLanResx("updatetipstitleAf") && !open.InvokeRequired;
+                    Control ok = open is DorderixMessageBox ? TestSupport.Find(open, "dorderixBtnOK") : null;
+                    if (ok != null && ok.Visible)
+                    {
+                        // Shown by the window's own thread; looked at before OK closes it.
+                        warned = open.Text == LanguageResx.GetLanResx("updatetipstitleAf") && !open.InvokeRequired;
+                        watch.Stop();
+                        TestSupport.Click(ok);
+                        return;
+                    }
                 }
             };
             watch.Start();
-            TestSupport.ClickWhenShown<DorderixMessageBox>("dorderixBtnOK");
             Assert.True(TestSupport.WaitUntil(() => form.IsDisposed || !form.Visible, 15000));
-            watch.Stop();
             Assert.True(warned);
         }
 
